@@ -1,0 +1,545 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Text;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using System.Drawing.Imaging;
+
+public class ReadData
+{
+    public ArrayList Xs, Ys;
+    public int minX, minY, maxX, maxY;
+    //*************************************************
+    // Reads Objects' points into arrays List
+    public bool readObjectPointsFromFile(int ThinOrThickBrush_width, int ThinOrThickBrush_height, int picBoxWidth, int picBoxHeight, PictureBox picBox, ArrayList fileName, ArrayList connTypes)
+    {
+        int n = 0, curDivNum, curNumOff, curDivNumOff, minDiff, maxDiff;
+        int theSmallestInCheck, theSmallestInConn, theSmallestInSpaces;
+        int baseLine, oldBaseLine, anchor = 0;
+        int tempY, tempX, Xshift, Yshift;
+        string s, tmp2 = null, tmp3 = null, tmp = null, tmp4 = null;
+        char[] separator = " ,:".ToCharArray();
+
+        // Both lists are made new on each call, so points from an earlier shape never carry over.
+        if (Xs != null) Xs.Clear(); if (Ys != null) Ys.Clear();
+        Xs = new ArrayList();
+        Ys = new ArrayList();
+        n = -1;
+        curDivNumOff = 0;
+        baseLine = oldBaseLine = theSmallestInSpaces = 0;
+        bool pushStart = false;
+        int oldNum = -1;
+        int oldDivNum = -1;
+
+        try
+        {
+            for (int j = 0; j < fileName.Count; j++)
+            {
+                string actualFileName = (string)fileName[j];
+                //ReadPoints
+                if (!actualFileName.Equals("Space"))
+                {
+                    StreamReader sr = new StreamReader(actualFileName);
+                    s = "";
+
+                    // n is the index of the last point added, so the first point of this file will
+                    // be n + 1.
+                    curNumOff = n + 1;
+                    curDivNum = curNumOff;
+                    // Where this piece's points begin in the lists depends on whether the last
+                    // file had a "line:" entry.
+                    int curDiv = pushStart ? curNumOff : theSmallestInSpaces;
+                    theSmallestInSpaces = curDiv;
+
+                    int index = -1;
+                    int divIndex = -1;
+                    // 1500 serves as the starting minimum, so the code expects coordinates below
+                    // that value.
+                    minDiff = 1500;
+                    maxDiff = 0;
+                    theSmallestInConn = 1500;
+                    theSmallestInCheck = 0;
+                    int spacesCount = 0;
+                    pushStart = false;
+                    do
+                    {
+                        // Read the next line
+                        s = sr.ReadLine();
+
+                        //Mark the start of a new connection
+                        if (s.Contains("line:"))
+                        {
+                            pushStart = true;
+
+                            tmp2 = s.Split(separator)[1];
+                            curDivNumOff = atoi(tmp2);
+                            continue;
+                        }
+
+                        if (s.Contains("space:"))
+                        {
+                            tmp3 = s.Split(separator)[1];
+                            spacesCount = atoi(tmp3);
+                            // A piece that follows a "Space" entry gets 50 more pixels of gap.
+                            if (j - 1 >= 0 && ((string)fileName[j-1]).Contains("Space"))
+                                spacesCount += 50;
+                            continue;
+                        }
+                        if (s.Contains("end_main_part"))
+                        {
+                            oldDivNum = oldNum;
+                            oldNum = n;
+                            continue;
+                        }
+
+                        // Split it (x,y) and add x as Xs and y as Ys
+                        tmp = s.Split(separator)[0];// 0 is x ; 1 is y
+                        tmp4 = s.Split(separator)[1];
+                        tempX = atoi(tmp);
+                        tempY = atoi(tmp4);
+
+                        // A point line needs at least two numbers split by space, comma or colon.
+                        // Other lines are caught above and do not become points.
+                        n++;
+                        Xs.Add(tempX);
+                        Ys.Add(tempY);
+                        if ((int)Xs[n] > maxDiff)
+                        {
+                            maxDiff = (int)Xs[n];
+                            index = n;
+                        }
+                        if ((int)Xs[n] < minDiff)
+                        {
+                            minDiff = (int)Xs[n];
+                            divIndex = n;
+                        }
+                        if ((int)Ys[n] > theSmallestInCheck)
+                        {
+                            theSmallestInCheck = (int)Ys[n];
+                        }
+                        if ((int)Ys[n] < theSmallestInConn)
+                        {
+                            theSmallestInConn = (int)Ys[n];
+                        }
+                    } while (sr.Peek() != -1); // Ends when we get to the last line in the file
+
+                    sr.Close();
+
+                    // Only the first piece stays in place, and every later piece is moved to join
+                    // the ones before it.
+                    if (j > 0)
+                    {
+                        if (connTypes != null)
+                        {
+                            var prevIndex = j - 1;
+
+                            // The link type of the previous piece picks the anchor: a left link
+                            // joins at the point recorded by the end_main_part line one step back,
+                            // otherwise anchor keeps the leftmost point of the previous piece.
+                            if (connTypes[prevIndex] == (object)Lib.LEFT_RIGHT_SEQUENTIAL_LINK
+                                ||
+                                connTypes[prevIndex] == (object)Lib.LEFT_SEQUENTIAL_LINK)
+                            {
+                                anchor = oldDivNum;
+                            }
+                            // When the current piece links on its right, it joins at its own first
+                            // point rather than at its rightmost one.
+                            if (connTypes[j] == (object)Lib.LEFT_RIGHT_SEQUENTIAL_LINK
+                                ||
+                                connTypes[j] == (object)Lib.RIGHT_SEQUENTIAL_LINK)
+                            {
+                                index = curDivNum;
+                            }
+                        }
+                        // The shift moves the new piece so its point at index lands on the
+                        // previous piece's point at anchor, minus spacesCount pixels of gap. With
+                        // anchor x 400, index x 520 and a gap of 30, every point of the new piece
+                        // moves by -150.
+                        Xshift = (int)Xs[anchor] - spacesCount - (int)Xs[index];
+                        if (connTypes[j] == (object)Lib.RIGHT_SEQUENTIAL_LINK || connTypes[j] == (object)Lib.RIGHT_DEFAULT_LINK)
+                        {
+                            Yshift = (int)Ys[anchor] - (int)Ys[index];
+                            for (int m = curDivNum; m < Xs.Count; m++)
+                            {
+                                Xs[m] = (int)Xs[m] + Xshift;
+                                Ys[m] = (int)Ys[m] + Yshift;
+                            }
+                            // The baseline lies curDivNumOff percent of the piece's height up from
+                            // its lowest y. With y from 100 to 300 and a line value of 25, it is
+                            // 0.75 * 200 + 100 = 250 before the vertical shift.
+                            baseLine = (int)((1 - curDivNumOff / 100.0) * (theSmallestInCheck - theSmallestInConn) + (theSmallestInConn + Yshift));
+                            // Yshift becomes the gap from the previous piece's baseline. Adding it
+                            // back gives baseLine the old value again, so the baseline carries
+                            // over from piece to piece.
+                            Yshift = oldBaseLine - baseLine;
+                            // curDivNum now holds the value kept in theSmallestInSpaces, so the
+                            // loop below can also move points that were read before this piece.
+                            curDivNum = theSmallestInSpaces;
+                            baseLine = Yshift + baseLine;
+                        }
+                        else
+                        {
+                            if (connTypes[j] == (object)Lib.No_LINK)
+                            {
+                                baseLine = (int)((1 - curDivNumOff / 100.0) * (theSmallestInCheck - theSmallestInConn) + theSmallestInConn);
+                                Yshift = oldBaseLine - baseLine;
+                                baseLine = Yshift + baseLine;
+                            }
+                            else
+                                Yshift = (int)Ys[anchor] - (int)Ys[index];
+                        }
+                        for (int m = curDivNum; m < Xs.Count; m++)
+                        {
+                            // Right links were already moved in x in the loop above, so only their
+                            // y is shifted again here.
+                            if (!(connTypes[j] == (object)Lib.RIGHT_SEQUENTIAL_LINK || connTypes[j] == (object)Lib.RIGHT_DEFAULT_LINK))
+                                Xs[m] = (int)Xs[m] + Xshift;
+                            Ys[m] = (int)Ys[m] + Yshift;
+                        }
+                    }
+                    else
+                    {
+                        oldDivNum = oldNum;
+                        if (connTypes[j] == (object)Lib.No_LINK)
+                            baseLine = (int)((1 - curDivNumOff / 100.0) * (theSmallestInCheck - theSmallestInConn) + theSmallestInConn);
+                    }
+
+                    // The next piece joins at the leftmost point of this one unless its link type
+                    // picks another point.
+                    anchor = divIndex;
+                    oldBaseLine = baseLine;
+                }
+            }
+            // Centring runs only once every file has loaded, because it needs the bounds of the
+            // whole shape.
+            centralizeObject(ThinOrThickBrush_width, ThinOrThickBrush_height, picBoxWidth, picBoxHeight, picBox);
+        }
+        catch (FileNotFoundException)
+        {
+            MessageBox.Show("!يوجد ملف مفقود\n Missing File!",
+                    "!Warning - تنبيه", MessageBoxButtons.OK, MessageBoxIcon.Warning,
+                    MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign);
+            return false;
+        }
+        catch (Exception)
+        {
+            MessageBox.Show("قد حصل خطأ غير معروف... أعد تشغيل البرنامج ثم حاول مرة أخرى\n" + " Unknown Error has occured... please restart the program and try again",
+                    "!Warning - تنبيه", MessageBoxButtons.OK, MessageBoxIcon.Warning,
+                    MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign);
+            return false;
+        }
+
+        return true;
+    }
+    /// <summary>
+    /// This moves all points so the shape sits centred in the box. A margin of twice the brush size
+    /// is kept on each side, and a shape larger than the box is pinned to that margin.
+    /// </summary>
+    public void centralizeObject(int ThinOrThickBrush_width, int ThinOrThickBrush_height, int picBoxWidth, int picBoxHeight, PictureBox picBox)
+    {
+        maxX = 0;
+        maxY = 0;
+        minX = 1500;
+        minY = 1500;
+
+        for (int i = 0; i < Xs.Count; i++)
+        {
+            if ((int)Xs[i] < minX)
+            {
+                minX = (int)Xs[i];
+            }
+            if ((int)Xs[i] > maxX)
+            {
+                maxX = (int)Xs[i];
+            }
+            if ((int)Ys[i] < minY)
+            {
+                minY = (int)Ys[i];
+            }
+            if ((int)Ys[i] > maxY)
+            {
+                maxY = (int)Ys[i];
+            }
+        }
+        
+        int objWidth, objHeight, spaceWidth, spaceHeight, tempX, tempY;
+
+        objWidth = maxX - minX;
+        objHeight = maxY - minY;
+
+        // In a 400 wide box with a 100 wide shape and a brush width of 5, the margin is (400 - 100
+        // - 20) / 2 = 140.
+        spaceWidth = (picBoxWidth - objWidth - (ThinOrThickBrush_width << 2) + 0) / 2;
+        spaceHeight = (picBoxHeight - objHeight - (ThinOrThickBrush_height << 2) + 0) / 2;
+        spaceWidth = spaceWidth >= 0 ? spaceWidth : 0;
+        spaceHeight = spaceHeight >= 0 ? spaceHeight : 0;
+
+        // After the move, minX lands on twice the brush width plus the margin. Each point also
+        // gets one more pixel, but minX and maxX do not.
+        tempX = (ThinOrThickBrush_width << 1) - minX + spaceWidth;
+        minX += tempX;
+        maxX += tempX;
+
+        tempY = (ThinOrThickBrush_height << 1) - minY + spaceHeight;
+        maxY += tempY;
+        minY += tempY;
+
+        for (int i = 0; i < Xs.Count; i++)
+        {
+            Xs[i] = tempX + (int)Xs[i] + 1;
+            Ys[i] = tempY + (int)Ys[i] + 1;
+        }
+    }
+    //---------------------------------------------------------------------
+    public static ArrayList getObjectsFileNames(string groupsFileName, [In, Out] ref ArrayList objectsToBeDrawn, string path)
+    {
+        String s, fileName;
+        StreamReader sr;
+        ArrayList FileNames = new ArrayList();
+        char[] separator = ":".ToCharArray();
+        try
+        {
+            sr = new StreamReader(groupsFileName, Encoding.GetEncoding("windows-1256"));
+            s = "";
+            using (StreamWriter sw = new StreamWriter(path + "FilesNames.txt"))
+            {
+                do
+                {
+                    s = sr.ReadLine();
+                    fileName = s.Split(separator)[1];
+                    var remove = s.Split(separator)[2];
+                    if (!FileNames.Contains(fileName))
+                    {
+                        FileNames.Add(fileName);
+                        objectsToBeDrawn.Add(remove);
+                        sw.Write(fileName + ",");
+                    }
+                }
+                while (sr.Peek() != -1);
+
+                sr.Close();
+            }
+        }
+        catch (FileNotFoundException)
+        {
+            MessageBox.Show("!يوجد ملف مفقود\n Missing File!",
+                    "!Warning - تنبيه", MessageBoxButtons.OK, MessageBoxIcon.Warning,
+                    MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign);
+            return null;
+        }
+        catch (Exception)
+        {
+            MessageBox.Show("قد حصل خطأ غير معروف... أعد تشغيل البرنامج ثم حاول مرة أخرى\n" + " Unknown Error has occured... please restart the program and try again",
+                    "!Warning - تنبيه", MessageBoxButtons.OK, MessageBoxIcon.Warning,
+                    MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign);
+            return null;
+        }
+
+        return FileNames;
+    }
+    //----------------------------------------------------------------
+    public static object[] getGroupsFromFile(string fileName)
+    {
+        String s, groupName;
+        StreamReader sr;
+        ArrayList groups = new ArrayList();
+        object[] groupsNames = null;
+        char[] separator = ":".ToCharArray();
+        try
+        {
+            sr = new StreamReader(fileName, Encoding.GetEncoding("windows-1256"));
+            s = "";
+            do
+            {
+                s = sr.ReadLine();
+                groupName = s.Split(separator)[1];
+                groups.Add(groupName);
+            }
+            while (sr.Peek() != -1);
+
+            sr.Close();
+
+            int Count = groups.Count;
+            groupsNames = new Object[Count];
+            for (int i = 0; i < Count; i++)
+            { groupsNames[i] = groups[i]; }
+
+        }
+        catch (FileNotFoundException)
+        {
+            MessageBox.Show("!يوجد ملف مفقود\n Missing File!",
+                    "!Warning - تنبيه", MessageBoxButtons.OK, MessageBoxIcon.Warning,
+                    MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign);
+            return null;
+        }
+        catch (Exception)
+        {
+            MessageBox.Show("قد حصل خطأ غير معروف... أعد تشغيل البرنامج ثم حاول مرة أخرى\n" + " Unknown Error has occured... please restart the program and try again",
+                    "!Warning - تنبيه", MessageBoxButtons.OK, MessageBoxIcon.Warning,
+                    MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign);
+            return null;
+        }
+
+        return groupsNames;
+    }
+
+    //----------------------------------------------------------------
+    public static ArrayList getExamplesFromFile([In, Out] ref ListBox checkList, int selectedGroupNumber, string fileName, [In, Out] ref ArrayList filesNames)
+    {
+        String s, fName, remove;
+        StreamReader sr;
+        ListBox.ObjectCollection items = checkList.Items;
+        ArrayList removeAt = new ArrayList();
+        char[] separator = ":".ToCharArray();
+        try
+        {
+            sr = new StreamReader(fileName, Encoding.GetEncoding("windows-1256"));
+            s = "";
+            do
+            {
+                s = sr.ReadLine();
+                // A first field that does not start with a number reads as 0.
+                if (atoi(s.Split(separator)[0]) == selectedGroupNumber)
+                {
+                    fName = s.Split(separator)[1];// file name without extreme
+                    filesNames.Add(fName);
+                    remove = s.Split(separator)[2];
+                    removeAt.Add(remove);
+                    s = s.Split(separator)[3];
+                    items.Add(s);
+
+                }
+            }
+            while (sr.Peek() != -1);
+
+            sr.Close();
+
+        }
+        catch (FileNotFoundException)
+        {
+            MessageBox.Show("!يوجد ملف مفقود\n Missing File!",
+                    "!Warning - تنبيه", MessageBoxButtons.OK, MessageBoxIcon.Warning,
+                    MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign);
+        }
+        catch (Exception)
+        {
+            MessageBox.Show("قد حصل خطأ غير معروف... أعد تشغيل البرنامج ثم حاول مرة أخرى\n" + " Unknown Error has occured... please restart the program and try again",
+                    "!Warning - تنبيه", MessageBoxButtons.OK, MessageBoxIcon.Warning,
+                    MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign);
+        }
+
+        return removeAt;
+    }
+    // Adds fonts names to fonts combobox
+    public static ArrayList getAvailableFonts([In, Out] ref ComboBox fontComboBox, string fileName)
+    {
+        String s, fName, fArName;
+        ComboBox.ObjectCollection items = fontComboBox.Items;
+        StreamReader sr = new StreamReader(fileName, Encoding.GetEncoding("windows-1256"));
+        ArrayList fontsNames = new ArrayList();
+        char[] separator = ":".ToCharArray();
+        try
+        {
+            s = "";
+            do
+            {
+                s = sr.ReadLine();
+                // Each line is English name:Arabic name, and the combo box index matches the index
+                // in the returned list.
+                fName = s.Split(separator)[0];
+                items.Add(fName); // en name
+                fArName = s.Split(separator)[1];
+                fontsNames.Add(fArName); // ar name
+            }
+            while (sr.Peek() != -1);
+
+            sr.Close();
+
+        }
+        catch (FileNotFoundException)
+        {
+            MessageBox.Show("!يوجد ملف مفقود\n Missing File!",
+                    "!Warning - تنبيه", MessageBoxButtons.OK, MessageBoxIcon.Warning,
+                    MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign);
+        }
+        catch (Exception)
+        {
+            MessageBox.Show("قد حصل خطأ غير معروف... أعد تشغيل البرنامج ثم حاول مرة أخرى\n" + " Unknown Error has occured... please restart the program and try again",
+                    "!Warning - تنبيه", MessageBoxButtons.OK, MessageBoxIcon.Warning,
+                    MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign);
+        }
+        return fontsNames;
+    }
+
+    //----------------------------------------------------------------
+    public static ArrayList getSentencesFromFile([In, Out] ref ComboBox sentencesComboBox, string fileName)
+    {
+        String s, namesIndex, sentences;
+        StreamReader sr;
+        ArrayList objectsNames = new ArrayList();
+        ComboBox.ObjectCollection items = sentencesComboBox.Items;
+        char[] separator = ":".ToCharArray();
+        try
+        {
+            sr = new StreamReader(fileName, Encoding.GetEncoding("windows-1256"));
+            s = "";
+            do
+            {
+                s = sr.ReadLine();
+                namesIndex = s.Split(separator)[1];
+                objectsNames.Add(namesIndex);
+                sentences = s.Split(separator)[2];
+                items.Add(sentences);
+            }
+            while (sr.Peek() != -1);
+
+            sr.Close();
+
+        }
+        catch (FileNotFoundException)
+        {
+            MessageBox.Show("!يوجد ملف مفقود\n Missing File!",
+                    "!Warning - تنبيه", MessageBoxButtons.OK, MessageBoxIcon.Warning,
+                    MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign);
+        }
+        catch (Exception)
+        {
+            MessageBox.Show("قد حصل خطأ غير معروف... أعد تشغيل البرنامج ثم حاول مرة أخرى\n" + " Unknown Error has occured... please restart the program and try again",
+                    "!Warning - تنبيه", MessageBoxButtons.OK, MessageBoxIcon.Warning,
+                    MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign);
+        }
+        return objectsNames;
+    }
+
+    // Reads the leading integer of a text the way C's atoi does (0 when there is none)
+    static int atoi(string text)
+    {
+        int pos = 0;
+        while (pos < text.Length && char.IsWhiteSpace(text[pos]))
+            pos++;
+        bool negative = false;
+        if (pos < text.Length && (text[pos] == '+' || text[pos] == '-'))
+        {
+            negative = text[pos] == '-';
+            pos++;
+        }
+        long value = 0;
+        while (pos < text.Length && text[pos] >= '0' && text[pos] <= '9')
+        {
+            // Digits stop counting once the value passes int.MaxValue, so the long cannot overflow
+            // and the result is clamped to the int range.
+            if (value <= int.MaxValue)
+                value = value * 10 + (text[pos] - '0');
+            pos++;
+        }
+        if (negative)
+            value = -value;
+        if (value > int.MaxValue) return int.MaxValue;
+        if (value < int.MinValue) return int.MinValue;
+        return (int)value;
+    }
+}
+
+public class xyClass
+{ public int x, y, closestCornerIndex; }
