@@ -12,19 +12,19 @@ public class Draw
     public static string TEMP_PATH = Path.GetTempPath();
 
 
-    public static string FONT_FOLDER_PATH = "Ruqaa\\";
-    public static string SAVED_RESULTS = "Results\\";
-    public static string WordsInfoPath = "WordsInfo\\",
-        SentencesInfoPath = "SentencesInfo\\";
+    public static string FONT_FOLDER_PATH = "Ruqaa/";
+    public static string SAVED_RESULTS = "Results/";
+    public static string WordsInfoPath = "WordsInfo/",
+        SentencesInfoPath = "SentencesInfo/";
 
-    public static string BRUSHES_PATH = "BrushesImages\\",
-        DOTTED_THICK_LETTERS_PATH = "DottedThickLetters\\",
-        DOTTED_THIN_LETTERS_PATH = "DottedThinLetters\\",
-        DOTTED_THICK_WORDS_PATH = "DottedThickWords\\",
-        DOTTED_THIN_WORDS_PATH = "DottedThinWords\\",
-        DOTTED_THICK_SENTENCES_PATH = "DottedThickSentences\\",
-        DOTTED_THIN_SENTENCES_PATH = "DottedThinSentences\\",
-        LETTERS_POINTS_PATH = "LettersPoints\\";
+    public static string BRUSHES_PATH = "BrushesImages/",
+        DOTTED_THICK_LETTERS_PATH = "DottedThickLetters/",
+        DOTTED_THIN_LETTERS_PATH = "DottedThinLetters/",
+        DOTTED_THICK_WORDS_PATH = "DottedThickWords/",
+        DOTTED_THIN_WORDS_PATH = "DottedThinWords/",
+        DOTTED_THICK_SENTENCES_PATH = "DottedThickSentences/",
+        DOTTED_THIN_SENTENCES_PATH = "DottedThinSentences/",
+        LETTERS_POINTS_PATH = "LettersPoints/";
 
     public static string RED_LINE_BRUSH_PATH = BRUSHES_PATH + "redLnBrush.png";
 
@@ -53,7 +53,7 @@ public class Draw
 
     public ReadData readDataObj;
 
-    public static string FAST_FOLDER_PATH = "Fast\\", FAST_INFO_FILE = "fastInfo.txt";
+    public static string FAST_FOLDER_PATH = "Fast/", FAST_INFO_FILE = "fastInfo.txt";
     public bool displayCrossPoint;
 
     /// <summary>

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 public class Hints
 {
-    public static string SOUNDS_PATH = "Sounds\\";
+    public static string SOUNDS_PATH = "Sounds/";
 
     /// <summary>
     /// Shows the balloon hint only after more than 10 misses, with misses above 90 percent of

@@ -513,7 +513,7 @@ public class ReadData
     }
 
     // Reads the leading integer of a text the way C's atoi does (0 when there is none)
-    static int atoi(string text)
+    internal static int atoi(string text)
     {
         int pos = 0;
         while (pos < text.Length && char.IsWhiteSpace(text[pos]))
@@ -543,3 +543,6 @@ public class ReadData
 
 public class xyClass
 { public int x, y, closestCornerIndex; }
+
+public struct xy
+{ public int x, y; }

@@ -700,7 +700,7 @@ namespace ArabicFontTrainer
 
 				//read sentences from file...
 				string path = Draw.FONT_FOLDER_PATH + Draw.SentencesInfoPath + "sentences.txt";
-				bgfilesNames = ReadData.getSentencesFromFile(out this.sentencesComboBox, path);
+				bgfilesNames = ReadData.getSentencesFromFile(ref this.sentencesComboBox, path);
 				if (sentencesComboBox.Items.Count != 0)
 				{
 					sentencesComboBox.SelectedIndex = 0;
@@ -1193,8 +1193,8 @@ namespace ArabicFontTrainer
 					bgfilesNames.Clear();
 				}
 				bgfilesNames = new ArrayList();
-				words = ReadData.getExamplesFromFile(out this.examplesCheckedListBox, groupsComboBox.SelectedIndex + 1,
-					Draw.FONT_FOLDER_PATH + Draw.WordsInfoPath + "words.txt", out bgfilesNames);
+				words = ReadData.getExamplesFromFile(ref this.examplesCheckedListBox, groupsComboBox.SelectedIndex + 1,
+					Draw.FONT_FOLDER_PATH + Draw.WordsInfoPath + "words.txt", ref bgfilesNames);
 
 				examplesCheckedListBox.SelectedIndex = 0;
 			}

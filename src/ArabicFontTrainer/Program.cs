@@ -246,9 +246,9 @@ namespace ArabicFontTrainer
                 {
                     string source1 = s.Split(chArray)[1];//get the letter function number(as a string)
                     string source2 = s.Split(chArray)[2];//get the fast threshold(as a string)
-                    threshold = Module1.atoi(Lib.stringToChars(source2));//get the fast threshold as integer
+                    threshold = ReadData.atoi(source2);//get the fast threshold as integer
 
-                    num = Module1.atoi(Lib.stringToChars(source1));//convert source1 from string to integer and return it in num
+                    num = ReadData.atoi(source1);//convert source1 from string to integer and return it in num
                     break;
                 }
                 // End of file is checked after the comparison, so the last line is still examined.
