@@ -310,8 +310,8 @@ public class Draw
     }
 
     /// <summary>
-    /// Runs on a thread-pool thread of System.Timers.Timer, not the UI thread. It draws one stored
-    /// point per tick through the shared Graphics g.
+    /// Runs on the UI thread of the picture box that OnDemoBtnClick gives the timer, so ticks do
+    /// not draw at the same time. It draws one stored point per tick through the shared Graphics g.
     /// </summary>
     public void OnTimedEvent(object source, System.Timers.ElapsedEventArgs e)
     {
@@ -405,6 +405,7 @@ public class Draw
             // ms. Speeds of 101 and above give an interval of zero or less, which the timer
             // rejects, and the catch then returns false.
             drawObjectUsingTimer(myBrushImagePath, 101 - speed);
+            myTimer.SynchronizingObject = picBox;
 
         }
         catch (System.Exception)

@@ -942,7 +942,7 @@ namespace ArabicFontTrainer
 			}
 			catch (Exception)
 			{
-				if (objToBeDrawn == "")
+				if (string.IsNullOrEmpty(objToBeDrawn))
 				{
 					MessageBox.Show("يرجى الاختيار من القائمة المنسدلة بدلاً من الإدخال يدوياً \n " +
 									"Please choose a letter instead of typing it...",
@@ -1029,7 +1029,7 @@ namespace ArabicFontTrainer
 			}
 			catch (Exception)
 			{
-				if (objToBeDrawn == "")
+				if (string.IsNullOrEmpty(objToBeDrawn))
 				{
 					MessageBox.Show("يرجى الاختيار من القائمة المنسدلة بدلاً من الإدخال يدوياً \n " +
 									"Please choose a letter instead of typing it...",
@@ -1049,6 +1049,7 @@ namespace ArabicFontTrainer
 					decimal speed = speedNumericUpDown.Value;
 					drawObj2.OnDemoBtnClick(objToBeDrawn, pictureBox2, ThinOrThick, myBrushImagePath,
 						(int)speed, drawObj2.picBox2BufferedPoints, true, Draw.picBoxWidth1, Draw.picBoxHeight1);
+					myTimer = drawObj2.myTimer;
 				}
 			}
 			else

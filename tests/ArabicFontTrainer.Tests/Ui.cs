@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -55,6 +56,15 @@ namespace ArabicFontTrainer.Tests
         {
             foreach (Form form in forms)
                 yield return form;
+        }
+
+        /// <summary>Opens Level1 the way the learner does: LogIn, then the named button.</summary>
+        public static Level1 OpenLevel1(string button)
+        {
+            LogIn logIn = new LogIn();
+            logIn.Show();
+            Click(logIn, button);
+            return Application.OpenForms.OfType<Level1>().Single(f => !f.IsDisposed);
         }
 
         /// <summary>Lets the forms handle what is queued, for about ms milliseconds.</summary>
