@@ -44,7 +44,8 @@ namespace ArabicFontTrainer
         do
         {
           // Point 1 always sets the distance to beat, even when it is out of range. A later point
-          // replaces it only if it is strictly nearer.
+          // replaces the best so far only if it is strictly nearer, so the nearest point wins and
+          // of two at the same distance the earlier one.
           if (num1 == 1)
           {
             double num3 = (double) (Xuser - (int) Xs[1]);
@@ -59,7 +60,10 @@ namespace ArabicFontTrainer
             double num4 = (double) (Yuser - (int) Ys[num1]);
             float num5 = (float) (num3 * num3 + num4 * num4);
             if ((double) num5 < (double) num2 && (double) num5 < (double) (float) (Xerror * Xerror))
+            {
               index1 = num1;
+              num2 = num5;
+            }
           }
           ++num1;
         }

@@ -63,7 +63,7 @@ namespace ArabicFontTrainer.Tests
         {
             Ui.Run(() =>
             {
-                Level1 level1 = OpenLetter("ن");
+                Level1 level1 = OpenLetter("ج");
                 Ui.Click(level1, "startDrawBtn");
                 ReadData points = ((Draw)Ui.Get(level1, "drawObj1")).readDataObj;
                 int count = points.Xs.Count;

@@ -1,0 +1,99 @@
+using System.Collections;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ArabicFontTrainer.Tests
+{
+    public class WordTests
+    {
+        static Draw Load(string text, string pen = "Thick")
+        {
+            Draw draw = new Draw();
+            Assert.True(draw.init(pen, text, new PictureBox(), Draw.picBoxWidth1, Draw.picBoxHeight1), text);
+            return draw;
+        }
+
+        // Points of a form file, and how many of them belong to its main stroke.
+        static int[] Count(string form)
+        {
+            string[] lines = File.ReadAllLines(Draw.FONT_FOLDER_PATH + Draw.LETTERS_POINTS_PATH + form + ".txt");
+            int main = System.Array.IndexOf(lines, "end_main_part");
+            return new[] { lines.Count(l => char.IsDigit(l[0])), lines.Take(main).Count(l => char.IsDigit(l[0])) };
+        }
+
+        [Fact]
+        public void WordsListsTheGroupsAndTheChosenGroupsWords()
+        {
+            Ui.Run(() =>
+            {
+                Level1 level1 = Ui.OpenLevel1("wordsButton");
+                ComboBox groups = (ComboBox)Ui.Get(level1, "groupsComboBox");
+                ListBox examples = (ListBox)Ui.Get(level1, "examplesCheckedListBox");
+                Assert.Equal(2, groups.Items.Count);
+                Assert.Equal(new[] { "باب", "ناب", "تاب" }, ((ArrayList)Ui.Get(level1, "words")).Cast<string>());
+                Assert.StartsWith("باب", (string)examples.Items[0]);
+                groups.SelectedIndex = 1;
+                Assert.Equal(new[] { "دار", "ورد", "زاد" }, ((ArrayList)Ui.Get(level1, "words")).Cast<string>());
+                Assert.Equal(new[] { "daar", "ward", "zaad" }, ((ArrayList)Ui.Get(level1, "bgfilesNames")).Cast<string>());
+                Assert.Equal(3, examples.Items.Count);
+            });
+            Assert.Empty(Ui.Messages);
+        }
+
+        [Fact]
+        public void JoinedWordIsOneDrawingWhosePiecesTouch()
+        {
+            Ui.Run(() =>
+            {
+                ReadData word = Load("باب").readDataObj;
+                int[] start = Count("baa_start"), end = Count("alef_end");
+                Assert.Equal(start[0] + end[0] + Count("baa")[0], word.Xs.Count);
+                // alef_end's first point lands on baa_start's join point.
+                Assert.Equal(word.Xs[start[1] - 1], word.Xs[start[0]]);
+                Assert.Equal(word.Ys[start[1] - 1], word.Ys[start[0]]);
+            });
+        }
+
+        [Fact]
+        public void SentenceKeepsTheGapBetweenItsWords()
+        {
+            Ui.Run(() =>
+            {
+                ReadData sentence = Load("باب دار").readDataObj;
+                int first = Count("baa_start")[0] + Count("alef_end")[0] + Count("baa")[0];
+                int firstLeft = sentence.Xs.Cast<int>().Take(first).Min();
+                int secondRight = sentence.Xs.Cast<int>().Skip(first).Max();
+                Assert.True(firstLeft - secondRight >= 50, (firstLeft - secondRight).ToString());
+            });
+        }
+
+        [Fact]
+        public void EveryShippedWordAndSentenceLoadsInsideItsTemplate()
+        {
+            Ui.Run(() =>
+            {
+                Encoding arabic = Encoding.GetEncoding("windows-1256");
+                var shipped = File.ReadAllLines(Draw.FONT_FOLDER_PATH + Draw.WordsInfoPath + "words.txt", arabic)
+                    .Select(l => new { text = l.Split(':')[2], file = l.Split(':')[1], thick = Draw.DOTTED_THICK_WORDS_PATH, thin = Draw.DOTTED_THIN_WORDS_PATH })
+                    .Concat(File.ReadAllLines(Draw.FONT_FOLDER_PATH + Draw.SentencesInfoPath + "sentences.txt", arabic)
+                    .Select(l => new { text = l.Split(':')[2], file = l.Split(':')[1], thick = Draw.DOTTED_THICK_SENTENCES_PATH, thin = Draw.DOTTED_THIN_SENTENCES_PATH }));
+                foreach (var item in shipped)
+                    foreach (string pen in new[] { "Thick", "Thin" })
+                    {
+                        ReadData points = Load(item.text, pen).readDataObj;
+                        using (Image template = Image.FromFile(Draw.FONT_FOLDER_PATH + (pen == "Thick" ? item.thick : item.thin) + item.file + ".gif"))
+                        {
+                            Assert.True(points.Xs.Cast<int>().Max() + Draw.LINE_BRUSH_WIDTH < template.Width, item.text);
+                            Assert.True(points.Ys.Cast<int>().Max() + Draw.LINE_BRUSH_HEIGHT < template.Height, item.text);
+                        }
+                    }
+                Assert.Equal(8, shipped.Count());
+            });
+            Assert.Empty(Ui.Messages);
+        }
+    }
+}
