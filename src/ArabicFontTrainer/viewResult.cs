@@ -444,7 +444,12 @@ namespace ArabicFontTrainer
                 int i;
                 // The file is overwritten, not appended. It uses the same windows-1256 encoding as
                 // getImagesInfo so that Arabic notes survive the round trip.
+                // The other learners' lines are written back as they were.
+                string[] lines = File.ReadAllLines(fileName, Encoding.GetEncoding("windows-1256"));
                 StreamWriter sw = new StreamWriter(fileName, false, Encoding.GetEncoding("windows-1256"));
+                foreach (string line in lines)
+                    if (line.Split(',')[0] != prevlogInPtr.userName)
+                        sw.WriteLine(line);
                 for (i = 0; i < imagesNames.Count; i++)
                 {
                     string st = prevlogInPtr.userName + "," + (string)imagesDates[i]
@@ -743,14 +748,14 @@ namespace ArabicFontTrainer
                         notesRichTextBox.Text = "";
 
                     }
-                // The file is rebuilt from the lists that remain after the removals.
+                // The learner's lines are rebuilt from the lists that remain after the removals.
                 reWriteResultsFile(resultFilePath + resultFileName);
             }
         }
 
         private void sendMessageBttn_Click(object sender, System.EventArgs e)
         {
-            CreateMessageWithAttachment("smtp.gmail.com", this.imagesNamesCheckedListBox);
+            CreateMessageWithAttachment(System.Configuration.ConfigurationManager.AppSettings["SmtpServer"], this.imagesNamesCheckedListBox);
         }
 
         #endregion
