@@ -85,11 +85,6 @@ namespace ArabicFontTrainer.Tests
             throw new MissingFieldException(name);
         }
 
-        public static void Set(object obj, string name, object value)
-        {
-            obj.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(obj, value);
-        }
-
         public static object Call(object obj, string name, params object[] args)
         {
             return obj.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(obj, args);
