@@ -660,7 +660,6 @@ namespace ArabicFontTrainer
 			this.Text = "برنامج تعليم الخط العربي";
 			this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
 			this.Load += new System.EventHandler(this.Level1_Load);
-			this.Click += new System.EventHandler(this.Level1_Load);
 			this.groupBox1.ResumeLayout(false);
 			this.groupBox6.ResumeLayout(false);
 			this.groupBox6.PerformLayout();

@@ -21,7 +21,7 @@ namespace ArabicFontTrainer.Tests
                 Ui.Pump(20);
         }
 
-        static void Move(Level1 level1, int x, int y)
+        internal static void Move(Level1 level1, int x, int y)
         {
             Ui.Call(level1, "pictureBox1_MouseMove", null, new MouseEventArgs(MouseButtons.Left, 0, x, y, 0));
         }

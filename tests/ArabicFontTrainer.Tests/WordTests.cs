@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Drawing;
 using System.IO;
@@ -42,6 +43,30 @@ namespace ArabicFontTrainer.Tests
                 Assert.Equal(3, examples.Items.Count);
             });
             Assert.Empty(Ui.Messages);
+        }
+
+        [Fact]
+        public void AClickOnTheFormAfterASuccessKeepsTheChosenGroupAndWord()
+        {
+            Ui.Run(() =>
+            {
+                Level1 level1 = Ui.OpenLevel1("wordsButton");
+                ComboBox groups = (ComboBox)Ui.Get(level1, "groupsComboBox");
+                ListBox examples = (ListBox)Ui.Get(level1, "examplesCheckedListBox");
+                groups.SelectedIndex = 1;
+                examples.SelectedIndex = 1;
+                Ui.Click(level1, "startDrawBtn");
+                ReadData points = ((Draw)Ui.Get(level1, "drawObj1")).readDataObj;
+                Ui.Call(level1, "pictureBox1_MouseDown", null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                for (int i = 0; i < points.Xs.Count; i++)
+                    LetterTests.Move(level1, (int)points.Xs[i], (int)points.Ys[i]);
+                Ui.Pump();
+                Assert.Contains("You accomplished yuor drawing successfully", Ui.Messages.Last());
+                Ui.Call(level1, "OnClick", EventArgs.Empty);
+                Assert.Equal(2, groups.Items.Count);
+                Assert.Equal(1, groups.SelectedIndex);
+                Assert.Equal(1, examples.SelectedIndex);
+            });
         }
 
         [Fact]
