@@ -64,13 +64,13 @@ public class Lib
     private String baa_taa_thaa_noon_yaa_haa_start(String objectToBeDrawn, int i, out String connType, String letterName)
     {
         connType = Lib.LEFT_SEQUENTIAL_LINK;
-        // The haa start form ignores what follows, but its connection stays LEFT_SEQUENTIAL_LINK.
-        if (objectToBeDrawn[i] == Letter.haa)
+        // The end of the text counts as a space, so a one-letter text gets the isolated form.
+        char next = (i + 1) <= (objectToBeDrawn.Length - 1) ? objectToBeDrawn[i + 1] : Letter.space;
+        // A joining haa takes its start form whatever follows, and its connection stays
+        // LEFT_SEQUENTIAL_LINK. Before a break it takes the isolated form below.
+        if (objectToBeDrawn[i] == Letter.haa && next != Letter.hamza && next != Letter.space)
             return "haa_start";
-        // Reads i + 1 without a bounds check. Callers reach this only when a following character
-        // exists, either from the i + 1 guard or at i == 0, but a one-letter string at i == 0
-        // indexes past the end.
-        switch (objectToBeDrawn[i + 1])
+        switch (next)
         {
             case Letter.hamza:
             case Letter.space:
@@ -446,7 +446,8 @@ public class Lib
     private String jeem_haa7_khaa_start(String objectToBeDrawn, int i, out String connType, String letterName)
     {
         connType = Lib.LEFT_SEQUENTIAL_LINK;
-        switch (objectToBeDrawn[i + 1])
+        // The end of the text counts as a space, so a one-letter text gets the isolated form.
+        switch ((i + 1) <= (objectToBeDrawn.Length - 1) ? objectToBeDrawn[i + 1] : Letter.space)
         {
             case Letter.sad:
             case Letter.dad:
@@ -642,9 +643,8 @@ public class Lib
     //seen sheen start configurations to select startup letter
     private String seen_sheen_start(String objectToBeDrawn, int i, out String connType, String letterName)
     {
-        // Reads i + 1 with no bounds check. seen_sheen calls it at index 0 even for a one-letter
-        // string, which throws.
-        switch (objectToBeDrawn[i + 1])
+        // The end of the text counts as a space, so a one-letter text gets the isolated form.
+        switch ((i + 1) <= (objectToBeDrawn.Length - 1) ? objectToBeDrawn[i + 1] : Letter.space)
         {
             case Letter.space:
             case Letter.hamza:
@@ -652,9 +652,8 @@ public class Lib
                 connType = Lib.No_LINK;
                 return letterName;
             default:
-                // A start form here is given RIGHT_SEQUENTIAL_LINK, while other start handlers use
-                // LEFT_SEQUENTIAL_LINK. This value is passed on to the caller as it is.
-                connType = Lib.RIGHT_SEQUENTIAL_LINK;
+                // A start form links to the letter on its left, as in the other start handlers.
+                connType = Lib.LEFT_SEQUENTIAL_LINK;
                 return letterName + "_start";
         }
     }
@@ -900,8 +899,8 @@ public class Lib
     private String kaf_start(String objectToBeDrawn, int i, out String connType, String letterName)
     {
         connType = Lib.LEFT_SEQUENTIAL_LINK;
-        // Reads i + 1 unchecked. At i == 0 in a one-letter string this throws.
-        switch (objectToBeDrawn[i + 1])
+        // The end of the text counts as a space, so a one-letter text gets the isolated form.
+        switch ((i + 1) <= (objectToBeDrawn.Length - 1) ? objectToBeDrawn[i + 1] : Letter.space)
         {
             case Letter.space:
             case Letter.hamza:
@@ -1009,7 +1008,8 @@ public class Lib
         // Lam followed by any alef form returns a combined lam-alef shape with no link. alefs then
         // returns "continue" so the alef adds nothing of its own.
         connType = Lib.No_LINK;
-        switch (objectToBeDrawn[i + 1])
+        // The end of the text counts as a space, so a one-letter text gets the isolated form.
+        switch ((i + 1) <= (objectToBeDrawn.Length - 1) ? objectToBeDrawn[i + 1] : Letter.space)
         {
             case Letter.hamza:
             case Letter.space:
@@ -1089,8 +1089,8 @@ public class Lib
                     case Letter.space:
                         return lam_start(objectToBeDrawn, i, out connType, letterName);
                     default:
-                        // Every middle lam, including the combined lam-alef middles, is given a
-                        // right-only link.
+                        // An end lam and the combined lam-alef middles are given a right-only
+                        // link; a plain middle lam links on both sides.
                         connType = Lib.RIGHT_SEQUENTIAL_LINK;
                         switch (objectToBeDrawn[i + 1])
                         {
@@ -1107,6 +1107,7 @@ public class Lib
                             case Letter.alef:
                                 return "lam_middle_alef";
                             default:
+                                connType = Lib.LEFT_RIGHT_SEQUENTIAL_LINK;
                                 return "lam_middle";
                         }
                 }
@@ -1183,10 +1184,9 @@ public class Lib
         //start first
         if (i == 0)
         {
-            // Meem at index 0 always gets a start form, even when it is the only character or is
-            // followed by a break.
-            connType = Lib.LEFT_SEQUENTIAL_LINK;
-            return letterName + "_start";
+            // Meem at index 0 follows seen's start rules: a start form, or the isolated form when
+            // it is the only character or is followed by a break.
+            return seen_sheen_start(objectToBeDrawn, 0, out connType, letterName);
         }
         else
         {//middle and end letters

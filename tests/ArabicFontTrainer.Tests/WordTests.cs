@@ -96,6 +96,30 @@ namespace ArabicFontTrainer.Tests
             });
         }
 
+        // The form names and link types that getFilesNames gives each piece of a text.
+        static string[] Forms(string text)
+        {
+            ArrayList links;
+            ArrayList files = Lib.getFilesNames(text, "", out links);
+            return files.Cast<string>().Select((f, i) => Path.GetFileNameWithoutExtension(f) + ":" + links[i]).ToArray();
+        }
+
+        [Fact]
+        public void ALoneLetterOrOneBeforeASpaceTakesItsIsolatedForm()
+        {
+            foreach (string letter in new[] { "ب", "ه", "ج", "س", "ك", "ل", "م" })
+                Assert.Equal(new[] { Lib.getLetter(letter) + ":" + Lib.No_LINK }, Forms(letter));
+            Assert.Equal("haa:" + Lib.No_LINK, Forms("ه ب")[0]);
+            Assert.Equal("meem:" + Lib.No_LINK, Forms("م ب")[0]);
+        }
+
+        [Fact]
+        public void StartAndMiddleFormsLinkToTheLetterOnTheirLeft()
+        {
+            Assert.Equal("seen_start:" + Lib.LEFT_SEQUENTIAL_LINK, Forms("سب")[0]);
+            Assert.Equal("lam_middle:" + Lib.LEFT_RIGHT_SEQUENTIAL_LINK, Forms("بلب")[1]);
+        }
+
         [Fact]
         public void EveryShippedWordAndSentenceLoadsInsideItsTemplate()
         {
