@@ -207,6 +207,7 @@ public class Draw
         {
             g.DrawLine(CustomPen, BrushXPos, BrushYPos, BrushXPos + BrushWidth, BrushYPos - BrushHeight);
         }
+        CustomPen.Dispose();
     }
 
     /// <summary>
@@ -223,7 +224,7 @@ public class Draw
             if (brushImagePath.Equals(FONT_FOLDER_PATH + CURSOR_PATH))
             {
 
-                // The cursor image is read from disk on every call.
+                // The cursor image is read from disk on every call, and disposed below.
                 img = System.Drawing.Image.FromFile(brushImagePath);
                 System.Drawing.Size imgSize = img.Size;
                 PointF cursorXYPos = new PointF(mouseX - (imgSize.Width / 2), mouseY - (imgSize.Height / 2));
@@ -247,6 +248,11 @@ public class Draw
         }
         catch (System.Exception)
         {
+        }
+        finally
+        {
+            if (img != null)
+                img.Dispose();
         }
 
     }
@@ -355,11 +361,13 @@ public class Draw
     }
 
     /// <summary>
-    /// Each call creates a new timer. An earlier timer is not stopped here and keeps its handler
-    /// attached.
+    /// Each call creates a new timer. An earlier timer is stopped and disposed first, so only one
+    /// demo advances the shared index.
     /// </summary>
     public void drawObjectUsingTimer(string brushImagePath, double interval)
     {
+        if (myTimer != null)
+            myTimer.Dispose();
         myTimer = new System.Timers.Timer(interval);
         computerPointIndex = -1;
         myTimer.Elapsed += new System.Timers.ElapsedEventHandler(OnTimedEvent);
@@ -368,7 +376,7 @@ public class Draw
 
     /// <summary>
     /// Restarts the animated demo: it clears and replaces the Graphics and point buffer, reloads
-    /// the points and starts the timer. Returns false only when one of these steps throws.
+    /// the points and starts the timer. Returns false when the points do not load or a step throws.
     /// </summary>
     public bool OnDemoBtnClick(string letterInComboBox, PictureBox picBox, string ThinOrThick,
             string myBrushImagePath, int speed, ArrayList picBoxBufferedPoints,
@@ -398,8 +406,9 @@ public class Draw
             picBox2BufferedPoints = new ArrayList();
             this.myBrushImagePath = myBrushImagePath;
 
-            init(ThinOrThick, letterInComboBox, picBox,
-                picBoxWidth, picBoxHeight);
+            if (!init(ThinOrThick, letterInComboBox, picBox,
+                picBoxWidth, picBoxHeight))
+                return false;
 
             // A higher speed gives a shorter interval. Speed 100 gives 1 ms, and speed 1 gives 100
             // ms. Speeds of 101 and above give an interval of zero or less, which the timer
@@ -555,6 +564,7 @@ public class Draw
                 drawPoint(x2,y2, g, brushImagePath, 1, 1);
                 picBox2BufferedPoints.Add(new BrushPoint(x2, y2, brushImagePath));
             }
+            g.Dispose();
 
             // DrawToBitmap captures the control's image, not what was drawn through
             // CreateGraphics. Whether the strokes appear therefore depends on the control's own
@@ -702,6 +712,7 @@ public class Draw
                         drawPoint(x2, y2, g, brushImagePath, 1, 1);
                         picBox2BufferedPoints.Add(new BrushPoint(x2, y2, brushImagePath));
                     }
+                    g.Dispose();
 
                     Rectangle marging = new System.Drawing.Rectangle(0, 0,
                                                 LINE_BRUSH_WIDTH * 2 + readDataObj.maxX,

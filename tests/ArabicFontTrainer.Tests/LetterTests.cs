@@ -59,6 +59,20 @@ namespace ArabicFontTrainer.Tests
         }
 
         [Fact]
+        public void ASecondDemoStopsTheFirstOnesTimer()
+        {
+            Ui.Run(() =>
+            {
+                Draw demo = new Draw();
+                demo.OnDemoBtnClick("ب", new PictureBox(), "Thick", Draw.FONT_FOLDER_PATH + Draw.RED_LINE_BRUSH_PATH, 1, null, true, Draw.picBoxWidth1, Draw.picBoxHeight1);
+                System.Timers.Timer first = demo.myTimer;
+                demo.OnDemoBtnClick("ب", new PictureBox(), "Thick", Draw.FONT_FOLDER_PATH + Draw.RED_LINE_BRUSH_PATH, 1, null, true, Draw.picBoxWidth1, Draw.picBoxHeight1);
+                Assert.False(first.Enabled);
+                demo.myTimer.Enabled = false;
+            });
+        }
+
+        [Fact]
         public void TrainingReachesFullScoreOnlyWhenEveryPointIsVisited()
         {
             Ui.Run(() =>
