@@ -31,9 +31,10 @@ public class ImageProcessing
                 }
                 else
                 {
-                    color = Color.FromArgb((int)(pixel.R * 0.299), (int)(pixel.G * 0.387), (int)(pixel.B * 0.114));
-                    // Non-white pixels are also rewritten in the passed bitmap, so the caller's
-                    // image is changed.
+                    int grey = (int)(pixel.R * 0.2989 + pixel.G * 0.587 + pixel.B * 0.114);
+                    color = Color.FromArgb(grey, grey, grey);
+                    // Non-white pixels are also rewritten in the passed bitmap as their grey level,
+                    // so the caller's image is changed.
                     bm.SetPixel(j, i, color);
                     num2++;
                     double y = pixel.G * 0.587;

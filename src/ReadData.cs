@@ -20,6 +20,7 @@ public class ReadData
         int tempY, tempX, Xshift, Yshift;
         string s, tmp2 = null, tmp3 = null, tmp = null, tmp4 = null;
         char[] separator = " ,:".ToCharArray();
+        StreamReader sr = null;
 
         // Both lists are made new on each call, so points from an earlier shape never carry over.
         if (Xs != null) Xs.Clear(); if (Ys != null) Ys.Clear();
@@ -40,7 +41,7 @@ public class ReadData
                 //ReadPoints
                 if (!actualFileName.Equals("Space"))
                 {
-                    StreamReader sr = new StreamReader(actualFileName);
+                    sr = new StreamReader(actualFileName);
                     s = "";
 
                     // n is the index of the last point added, so the first point of this file will
@@ -229,6 +230,12 @@ public class ReadData
                     MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign);
             return false;
         }
+        finally
+        {
+            // The reader is closed when a line fails to parse as well.
+            if (sr != null)
+                sr.Close();
+        }
 
         return true;
     }
@@ -295,7 +302,7 @@ public class ReadData
     public static ArrayList getObjectsFileNames(string groupsFileName, [In, Out] ref ArrayList objectsToBeDrawn, string path)
     {
         String s, fileName;
-        StreamReader sr;
+        StreamReader sr = null;
         ArrayList FileNames = new ArrayList();
         char[] separator = ":".ToCharArray();
         try
@@ -335,6 +342,11 @@ public class ReadData
                     MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign);
             return null;
         }
+        finally
+        {
+            if (sr != null)
+                sr.Close();
+        }
 
         return FileNames;
     }
@@ -342,7 +354,7 @@ public class ReadData
     public static object[] getGroupsFromFile(string fileName)
     {
         String s, groupName;
-        StreamReader sr;
+        StreamReader sr = null;
         ArrayList groups = new ArrayList();
         object[] groupsNames = null;
         char[] separator = ":".ToCharArray();
@@ -380,6 +392,11 @@ public class ReadData
                     MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign);
             return null;
         }
+        finally
+        {
+            if (sr != null)
+                sr.Close();
+        }
 
         return groupsNames;
     }
@@ -388,7 +405,7 @@ public class ReadData
     public static ArrayList getExamplesFromFile([In, Out] ref ListBox checkList, int selectedGroupNumber, string fileName, [In, Out] ref ArrayList filesNames)
     {
         String s, fName, remove;
-        StreamReader sr;
+        StreamReader sr = null;
         ListBox.ObjectCollection items = checkList.Items;
         ArrayList removeAt = new ArrayList();
         char[] separator = ":".ToCharArray();
@@ -428,6 +445,11 @@ public class ReadData
                     "!Warning - تنبيه", MessageBoxButtons.OK, MessageBoxIcon.Warning,
                     MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign);
         }
+        finally
+        {
+            if (sr != null)
+                sr.Close();
+        }
 
         return removeAt;
     }
@@ -436,11 +458,13 @@ public class ReadData
     {
         String s, fName, fArName;
         ComboBox.ObjectCollection items = fontComboBox.Items;
-        StreamReader sr = new StreamReader(fileName, Encoding.GetEncoding("windows-1256"));
+        StreamReader sr = null;
         ArrayList fontsNames = new ArrayList();
         char[] separator = ":".ToCharArray();
         try
         {
+            // Opened inside the try, so a missing file gets the missing-file message.
+            sr = new StreamReader(fileName, Encoding.GetEncoding("windows-1256"));
             s = "";
             do
             {
@@ -469,6 +493,11 @@ public class ReadData
                     "!Warning - تنبيه", MessageBoxButtons.OK, MessageBoxIcon.Warning,
                     MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign);
         }
+        finally
+        {
+            if (sr != null)
+                sr.Close();
+        }
         return fontsNames;
     }
 
@@ -476,7 +505,7 @@ public class ReadData
     public static ArrayList getSentencesFromFile([In, Out] ref ComboBox sentencesComboBox, string fileName)
     {
         String s, namesIndex, sentences;
-        StreamReader sr;
+        StreamReader sr = null;
         ArrayList objectsNames = new ArrayList();
         ComboBox.ObjectCollection items = sentencesComboBox.Items;
         char[] separator = ":".ToCharArray();
@@ -508,6 +537,11 @@ public class ReadData
             MessageBox.Show("قد حصل خطأ غير معروف... أعد تشغيل البرنامج ثم حاول مرة أخرى\n" + " Unknown Error has occured... please restart the program and try again",
                     "!Warning - تنبيه", MessageBoxButtons.OK, MessageBoxIcon.Warning,
                     MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign);
+        }
+        finally
+        {
+            if (sr != null)
+                sr.Close();
         }
         return objectsNames;
     }

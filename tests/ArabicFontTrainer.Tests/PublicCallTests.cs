@@ -134,6 +134,9 @@ namespace ArabicFontTrainer.Tests
                 ComboBox fonts = new ComboBox();
                 Assert.Equal(new ArrayList { "رقعة", "نسخ" }, ReadData.getAvailableFonts(ref fonts, folder + "fonts.txt"));
                 Assert.Equal(new object[] { "Ruqaa", "Naskh" }, new ArrayList(fonts.Items).ToArray());
+                File.Delete(folder + "nofonts.txt");
+                Assert.Empty(ReadData.getAvailableFonts(ref fonts, folder + "nofonts.txt"));
+                Assert.Contains("Missing File", Assert.Single(Ui.Messages));
 
                 File.WriteAllLines(folder + "objects.txt", new[] { "1:baab:باب:door", "1:naab:ناب:tooth", "2:baab:باب:door" }, arabic);
                 File.Delete(folder + "FilesNames.txt");
@@ -142,7 +145,7 @@ namespace ArabicFontTrainer.Tests
                 Assert.Equal(new ArrayList { "باب", "ناب" }, objects);
                 Assert.Equal("baab,naab,", File.ReadAllText(folder + "FilesNames.txt"));
             });
-            Assert.Empty(Ui.Messages);
+            Assert.Single(Ui.Messages);
         }
     }
 }
