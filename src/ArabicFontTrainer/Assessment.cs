@@ -65,9 +65,8 @@ namespace ArabicFontTrainer
 
     public float GradeCalc(int missingCornersCnt, int extraCornersCnt, ArrayList computer_corners_centers)
     {
-      // 100 / Count is integer division. For 6 corners each error costs 16, so 2 errors give 68.
-      // With more than 100 corners each error costs 0. The result is clamped at 0.
-      float num = (float) (100.0 - (double) (100 / computer_corners_centers.Count) * (double) (missingCornersCnt + extraCornersCnt));
+      // Each error costs 100 / Count. For 6 corners 2 errors give 66.67. The result is clamped at 0.
+      float num = (float) (100.0 - 100.0 / computer_corners_centers.Count * (double) (missingCornersCnt + extraCornersCnt));
       if ((double) num < 0.0)
         num = 0.0f;
       return num;
@@ -116,20 +115,22 @@ namespace ArabicFontTrainer
         do
         {
           int closestCornerIndex1 = ((xyClass) user_corners_centers[index3]).closestCornerIndex;
+          bool isExtra = false;
           int index2 = 0;
           if (0 < user_corners_centers.Count)
           {
             do
             {
-              // Each pair sharing a closest corner is seen twice, as (i,j) and (j,i). The count is
-              // halved below for that reason. The user centre farther from the shared corner is
-              // drawn red.
+              // A user centre is extra when an earlier centre chose the same closest corner, so n
+              // centres sharing a corner give n - 1 extras. The user centre farther from the
+              // shared corner is drawn red.
               if (index3 != index2)
               {
                 int closestCornerIndex2 = ((xyClass) user_corners_centers[index2]).closestCornerIndex;
                 if (closestCornerIndex1 == closestCornerIndex2)
                 {
-                  ++this.extraCornersCnt;
+                  if (index2 < index3)
+                    isExtra = true;
                   int x1 = ((xyClass) computer_corners_centers[closestCornerIndex1]).x;
                   int y1 = ((xyClass) computer_corners_centers[closestCornerIndex1]).y;
                   int x2 = ((xyClass) user_corners_centers[index3]).x;
@@ -155,18 +156,18 @@ namespace ArabicFontTrainer
             }
             while (index2 < user_corners_centers.Count);
           }
+          if (isExtra)
+            ++this.extraCornersCnt;
           ++index3;
         }
         while (index3 < user_corners_centers.Count);
       }
-      // The division is already integer. Two centres sharing a corner give 2 counts, which becomes
-      // 1. Three centres give 6 ordered pairs, which becomes 3.
-      int num5 = (int) Math.Floor((double) (this.extraCornersCnt / 2));
+      int num5 = this.extraCornersCnt;
       this.extraCornersCnt = num5;
       int extraCornersCnt1 = num5;
       int missingCornersCnt1 = this.missingCornersCnt;
       // Same formula as GradeCalc, using the counts just gathered.
-      float num6 = (float) (100.0 - (double) (100 / computer_corners_centers.Count) * (double) (missingCornersCnt1 + extraCornersCnt1));
+      float num6 = (float) (100.0 - 100.0 / computer_corners_centers.Count * (double) (missingCornersCnt1 + extraCornersCnt1));
       if ((double) num6 < 0.0)
         num6 = 0.0f;
       return num6;

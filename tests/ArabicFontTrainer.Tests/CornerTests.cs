@@ -61,6 +61,31 @@ namespace ArabicFontTrainer.Tests
             });
         }
 
+        static xyClass At(int x, int y)
+        {
+            return new xyClass { x = x, y = y };
+        }
+
+        [Fact]
+        public void EachCentreBeyondTheFirstOnACornerCountsAsOneExtra()
+        {
+            Ui.Run(() =>
+            {
+                // Three of the learner's centres lie at the first corner.
+                ArrayList reference = new ArrayList { At(10, 10), At(50, 10), At(90, 10), At(10, 50), At(50, 50) };
+                ArrayList user = new ArrayList { At(11, 10), At(10, 11), At(9, 10), At(50, 10), At(90, 10), At(10, 50), At(50, 50) };
+                Assessment assessment = new Assessment();
+                assessment.getClosestCorners(user, reference);
+                using (Graphics g = Graphics.FromImage(new Bitmap(100, 100)))
+                {
+                    float grade = assessment.displayDismatchedCorners(user, reference, 0, 0, g, g, null, null, 4);
+                    Assert.Equal(0, assessment.getMissingCornersCnt());
+                    Assert.Equal(2, assessment.getExtraCornersCnt());
+                    Assert.Equal(60f, grade);
+                }
+            });
+        }
+
         [Fact]
         public void FastThresholdComesFromTheLettersLineAndDefaultsForAWord()
         {
