@@ -429,9 +429,11 @@ namespace ArabicFontTrainer
 
                 }
                 
-                // The client is disposed whether or not Send succeeded. Only the Yes branch
-                // creates it.
+                // The client, the attachments with their open files, and the message are disposed
+                // whether or not Send succeeded. Only the Yes branch creates them.
                 smtp.Dispose();
+                msg.Attachments.Dispose();
+                msg.Dispose();
             }
 
 		}
@@ -546,6 +548,7 @@ namespace ArabicFontTrainer
 			string note;
             CheckedListBox.ObjectCollection arr = imagesNamesCheckedListBox.Items;
 			ArrayList imagesNames = new ArrayList();
+			StreamReader sr = null;
             imagesFullPaths = new ArrayList();
             Notes = new ArrayList();
             grades = new ArrayList();
@@ -553,7 +556,7 @@ namespace ArabicFontTrainer
 
 			try
 			{
-				StreamReader sr = new StreamReader(fileName, Encoding.GetEncoding("windows-1256"));
+				sr = new StreamReader(fileName, Encoding.GetEncoding("windows-1256"));
 				
 				while (true)
 				{
@@ -597,6 +600,12 @@ namespace ArabicFontTrainer
                 MessageBox.Show("قد حصل خطأ غير معروف... أعد تشغيل البرنامج ثم حاول مرة أخرى\n Unknown Error has occured... please restart the program and try again", "!Warning - تنبيه", MessageBoxButtons.OK,
                                     MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign);
                 return null;
+			}
+			finally
+			{
+				// The reader is closed when a line fails to parse as well.
+				if (sr != null)
+					sr.Close();
 			}
 			return imagesNames;
 			
@@ -720,7 +729,8 @@ namespace ArabicFontTrainer
                         }
                         catch (Exception ex)
                         {
-                            // do nothing ...
+                            // A picture that could not be deleted keeps its entry.
+                            continue;
                         }
                         // pathName now holds resultFilePath plus the image name, the same string
                         // the selection handler passed to Load. That lets it be compared with

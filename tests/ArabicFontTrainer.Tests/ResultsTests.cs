@@ -90,6 +90,8 @@ namespace ArabicFontTrainer.Tests
                 List(results).SetItemChecked(0, true);
                 List(results).SetItemChecked(2, true);
                 Ui.Click(results, "sendMessageBttn");
+                // The sent pictures are no longer held open.
+                using (new FileStream(Draw.SAVED_RESULTS + "ali1.gif", FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
             });
             Assert.Contains(Ui.Messages, m => m.Contains("Sent successfully"));
             string[] sent = Directory.GetFiles(mail).OrderBy(f => f).ToArray();
