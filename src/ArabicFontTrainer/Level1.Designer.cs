@@ -724,7 +724,7 @@ namespace ArabicFontTrainer
 					{
 						groupsComboBox.SelectedIndex = 0; //shows the first group...
 					}
-					if (this.words.Count != 0)
+					if (this.words != null && this.words.Count != 0)
 					{
 						examplesCheckedListBox.SelectedIndex = 0;
 					}
@@ -901,6 +901,7 @@ namespace ArabicFontTrainer
 			if(g1 != null)
 			{
 				g1.Clear(Color.White);
+				g1.Dispose();
 			}
 			g1 = pictureBox1.CreateGraphics();
 			g1.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
@@ -1076,6 +1077,9 @@ namespace ArabicFontTrainer
 
 		private void pictureBox1_Paint(object sender, PaintEventArgs e)
 		{
+			// Load makes the Draw objects last, and a message box it shows lets the form paint first.
+			if (drawObj1 == null)
+				return;
 			//for the cursor point before recognition starting
 			ReadData tmpPtr = drawObj1.readDataObj;
 			if (tmpPtr != null && tmpPtr.Xs.Count > 0 && startDrawBtnClicked == true)
@@ -1137,6 +1141,9 @@ namespace ArabicFontTrainer
 		#region pictureBox2 Paint event
 		private void pictureBox2_Paint(object sender, PaintEventArgs e)
 		{
+			// Load makes the Draw objects last, and a message box it shows lets the form paint first.
+			if (drawObj2 == null)
+				return;
 			e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
 			drawObj2.drawObject(drawObj2.picBox2BufferedPoints, userBrushImagePath, e.Graphics, 1.0f);
 			ReadData tmpPtr = drawObj2.readDataObj;
@@ -1269,6 +1276,18 @@ namespace ArabicFontTrainer
 		{
 			if (type == "L")
 			{
+				// A typed letter has no selected item: it gets the same warning as the Go buttons.
+				if (this.lettersComboBox.SelectedItem == null)
+				{
+					MessageBox.Show("يرجى الاختيار من القائمة المنسدلة بدلاً من الإدخال يدوياً \n " +
+									"Please choose a letter instead of typing it...",
+									"!Warning - تنبيه",
+									MessageBoxButtons.OK,
+									MessageBoxIcon.Exclamation,
+									MessageBoxDefaultButton.Button1,
+									MessageBoxOptions.RightAlign);
+					return;
+				}
 				Hints.pronounce(this.lettersComboBox.SelectedItem.ToString());
 			}
 		}

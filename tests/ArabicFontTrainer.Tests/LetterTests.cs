@@ -125,8 +125,9 @@ namespace ArabicFontTrainer.Tests
                 letters.Text = "بب";
                 Ui.Click(level1, "startDrawBtn");
                 Ui.Click(level1, "startDemoBtn");
+                Ui.Click(level1, "pronounceBtn");
             });
-            Assert.Equal(2, Ui.Messages.Count(m => m.Contains("Please choose a letter instead of typing it")));
+            Assert.Equal(3, Ui.Messages.Count(m => m.Contains("Please choose a letter instead of typing it")));
         }
 
         [Fact]

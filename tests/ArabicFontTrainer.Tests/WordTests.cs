@@ -46,6 +46,27 @@ namespace ArabicFontTrainer.Tests
         }
 
         [Fact]
+        public void AMissingWordsFileIsReportedAndTheFormStaysOpen()
+        {
+            string words = Draw.FONT_FOLDER_PATH + Draw.WordsInfoPath + "words.txt";
+            Ui.Run(() =>
+            {
+                File.Move(words, words + ".away");
+                try
+                {
+                    Level1 level1 = Ui.OpenLevel1("wordsButton");
+                    Assert.True(level1.Visible);
+                    Assert.Empty((ArrayList)Ui.Get(level1, "words"));
+                }
+                finally
+                {
+                    File.Move(words + ".away", words);
+                }
+            });
+            Assert.Contains("Missing File", Assert.Single(Ui.Messages));
+        }
+
+        [Fact]
         public void AClickOnTheFormAfterASuccessKeepsTheChosenGroupAndWord()
         {
             Ui.Run(() =>
