@@ -22,43 +22,43 @@ namespace ArabicFontTrainer
     /// </summary>
     public ArrayList getClosestCorners(ArrayList user_corners_centers, ArrayList computer_corners_centers)
     {
-      int num1 = -1;
+      int closestIndex = -1;
       int minDistance = 0;
-      int index1 = 0;
+      int userIndex = 0;
       if (0 < user_corners_centers.Count)
       {
         do
         {
-          int num2 = ((xyClass) user_corners_centers[index1]).x;
-          int num3 = ((xyClass) user_corners_centers[index1]).y;
-          int num4 = 0;
+          int userX = ((xyClass) user_corners_centers[userIndex]).x;
+          int userY = ((xyClass) user_corners_centers[userIndex]).y;
+          int computerIndex = 0;
           if (0 < computer_corners_centers.Count)
           {
             do
             {
-              int x = ((xyClass) computer_corners_centers[num4]).x;
-              int y = ((xyClass) computer_corners_centers[num4]).y;
-              int num5 = num3 - y;
-              int num6 = (num2 - x) * (num2 - x) + num5 * num5;
-              if (num4 == 0)
+              int x = ((xyClass) computer_corners_centers[computerIndex]).x;
+              int y = ((xyClass) computer_corners_centers[computerIndex]).y;
+              int dy = userY - y;
+              int distance = (userX - x) * (userX - x) + dy * dy;
+              if (computerIndex == 0)
               {
-                minDistance = num6;
-                num1 = 0;
+                minDistance = distance;
+                closestIndex = 0;
               }
-              else if (minDistance > num6)
+              else if (minDistance > distance)
               {
-                minDistance = num6;
-                num1 = num4;
+                minDistance = distance;
+                closestIndex = computerIndex;
               }
-              ++num4;
+              ++computerIndex;
             }
-            while (num4 < computer_corners_centers.Count);
+            while (computerIndex < computer_corners_centers.Count);
           }
-          if (num1 != -1)
-            ((xyClass) user_corners_centers[index1]).closestCornerIndex = num1;
-          ++index1;
+          if (closestIndex != -1)
+            ((xyClass) user_corners_centers[userIndex]).closestCornerIndex = closestIndex;
+          ++userIndex;
         }
-        while (index1 < user_corners_centers.Count);
+        while (userIndex < user_corners_centers.Count);
       }
       return user_corners_centers;
     }
@@ -66,10 +66,10 @@ namespace ArabicFontTrainer
     public float GradeCalc(int missingCornersCnt, int extraCornersCnt, ArrayList computer_corners_centers)
     {
       // Each error costs 100 / Count. For 6 corners 2 errors give 66.67. The result is clamped at 0.
-      float num = (float) (100.0 - 100.0 / computer_corners_centers.Count * (double) (missingCornersCnt + extraCornersCnt));
-      if ((double) num < 0.0)
-        num = 0.0f;
-      return num;
+      float grade = (float) (100.0 - 100.0 / computer_corners_centers.Count * (missingCornersCnt + extraCornersCnt));
+      if (grade < 0.0)
+        grade = 0.0f;
+      return grade;
     }
 
     /// <summary>
@@ -79,44 +79,43 @@ namespace ArabicFontTrainer
     /// </summary>
     public float displayDismatchedCorners(ArrayList user_corners_centers, ArrayList computer_corners_centers, int rectangleLeft, int rectangleTop, Graphics g1, Graphics g2, PictureBox picBox1, PictureBox picBox2, int radius)
     {
-      int index1 = 0;
+      int computerIndex = 0;
       if (0 < computer_corners_centers.Count)
       {
         do
         {
           bool matched = false;
-          int index2 = 0;
+          int userIndex = 0;
           if (0 < user_corners_centers.Count)
           {
             do
             {
-              if (index1 == ((xyClass) user_corners_centers[index2]).closestCornerIndex)
+              if (computerIndex == ((xyClass) user_corners_centers[userIndex]).closestCornerIndex)
               {
                 matched = true;
                 break;
               }
-              ++index2;
+              ++userIndex;
             }
-            while (index2 < user_corners_centers.Count);
+            while (userIndex < user_corners_centers.Count);
           }
           if (!matched)
           {
-            Color darkMagenta = Color.DarkMagenta;
-            Draw.drawCircle(g1, (xyClass) computer_corners_centers[index1], 0, 0, radius, darkMagenta);
+            Draw.drawCircle(g1, (xyClass) computer_corners_centers[computerIndex], 0, 0, radius, Color.DarkMagenta);
             ++this.missingCornersCnt;
           }
-          ++index1;
+          ++computerIndex;
         }
-        while (index1 < computer_corners_centers.Count);
+        while (computerIndex < computer_corners_centers.Count);
       }
-      int index3 = 0;
+      int index = 0;
       if (0 < user_corners_centers.Count)
       {
         do
         {
-          int closestCornerIndex1 = ((xyClass) user_corners_centers[index3]).closestCornerIndex;
+          int closestCornerIndex = ((xyClass) user_corners_centers[index]).closestCornerIndex;
           bool isExtra = false;
-          int index2 = 0;
+          int otherIndex = 0;
           if (0 < user_corners_centers.Count)
           {
             do
@@ -124,53 +123,39 @@ namespace ArabicFontTrainer
               // A user centre is extra when an earlier centre chose the same closest corner, so n
               // centres sharing a corner give n - 1 extras. The user centre farther from the
               // shared corner is drawn red.
-              if (index3 != index2)
+              if (index != otherIndex)
               {
-                int closestCornerIndex2 = ((xyClass) user_corners_centers[index2]).closestCornerIndex;
-                if (closestCornerIndex1 == closestCornerIndex2)
+                if (closestCornerIndex == ((xyClass) user_corners_centers[otherIndex]).closestCornerIndex)
                 {
-                  if (index2 < index3)
+                  if (otherIndex < index)
                     isExtra = true;
-                  int x1 = ((xyClass) computer_corners_centers[closestCornerIndex1]).x;
-                  int y1 = ((xyClass) computer_corners_centers[closestCornerIndex1]).y;
-                  int x2 = ((xyClass) user_corners_centers[index3]).x;
-                  int y2 = ((xyClass) user_corners_centers[index3]).y;
-                  int x3 = ((xyClass) user_corners_centers[index2]).x;
-                  int num1 = ((xyClass) user_corners_centers[index2]).y - y1;
-                  int num2 = x3 - x1;
-                  int num3 = y2 - y1;
-                  int num4 = x2 - x1;
-                  if (num4 * num4 + num3 * num3 > num2 * num2 + num1 * num1)
-                  {
-                    Color red = Color.Red;
-                    Draw.drawCircle(g1, (xyClass) user_corners_centers[index3], rectangleLeft, rectangleTop, radius, red);
-                  }
+                  int cornerX = ((xyClass) computer_corners_centers[closestCornerIndex]).x;
+                  int cornerY = ((xyClass) computer_corners_centers[closestCornerIndex]).y;
+                  int dx = ((xyClass) user_corners_centers[index]).x - cornerX;
+                  int dy = ((xyClass) user_corners_centers[index]).y - cornerY;
+                  int otherDx = ((xyClass) user_corners_centers[otherIndex]).x - cornerX;
+                  int otherDy = ((xyClass) user_corners_centers[otherIndex]).y - cornerY;
+                  if (dx * dx + dy * dy > otherDx * otherDx + otherDy * otherDy)
+                    Draw.drawCircle(g1, (xyClass) user_corners_centers[index], rectangleLeft, rectangleTop, radius, Color.Red);
                   else
-                  {
-                    Color color = Color.Red;
-                    Draw.drawCircle(g1, (xyClass) user_corners_centers[index2], rectangleLeft, rectangleTop, radius, color);
-                  }
+                    Draw.drawCircle(g1, (xyClass) user_corners_centers[otherIndex], rectangleLeft, rectangleTop, radius, Color.Red);
                 }
               }
-              ++index2;
+              ++otherIndex;
             }
-            while (index2 < user_corners_centers.Count);
+            while (otherIndex < user_corners_centers.Count);
           }
           if (isExtra)
             ++this.extraCornersCnt;
-          ++index3;
+          ++index;
         }
-        while (index3 < user_corners_centers.Count);
+        while (index < user_corners_centers.Count);
       }
-      int num5 = this.extraCornersCnt;
-      this.extraCornersCnt = num5;
-      int extraCornersCnt1 = num5;
-      int missingCornersCnt1 = this.missingCornersCnt;
       // Same formula as GradeCalc, using the counts just gathered.
-      float num6 = (float) (100.0 - 100.0 / computer_corners_centers.Count * (double) (missingCornersCnt1 + extraCornersCnt1));
-      if ((double) num6 < 0.0)
-        num6 = 0.0f;
-      return num6;
+      float grade = (float) (100.0 - 100.0 / computer_corners_centers.Count * (this.missingCornersCnt + this.extraCornersCnt));
+      if (grade < 0.0)
+        grade = 0.0f;
+      return grade;
     }
 
     public int getMissingCornersCnt()
