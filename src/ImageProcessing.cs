@@ -14,11 +14,10 @@ public class ImageProcessing
     // Methods
     public unsafe byte* getGreyScaledImage(Bitmap bm)
     {
-        Color color;
-        int num2 = -1;
+        int index = -1;
         // Unmanaged buffer of Width*Height bytes, row-major, so pixel (j, i) is at i*Width + j.
         // The caller owns it and must free it with Marshal.FreeHGlobal.
-        byte* numArray = (byte*)Marshal.AllocHGlobal(bm.Size.Height * bm.Size.Width);
+        byte* greyImage = (byte*)Marshal.AllocHGlobal(bm.Size.Height * bm.Size.Width);
         for (int i = 0; i < bm.Size.Height; i++)
         {
             for (int j = 0; j < bm.Size.Width; j++)
@@ -26,69 +25,64 @@ public class ImageProcessing
                 Color pixel = bm.GetPixel(j, i);
                 if (pixel.R == 0xff && pixel.G == 0xff && pixel.B == 0xff)
                 {
-                    num2++;
-                    numArray[num2] = 0xff;
+                    index++;
+                    greyImage[index] = 0xff;
                 }
                 else
                 {
                     int grey = (int)(pixel.R * 0.2989 + pixel.G * 0.587 + pixel.B * 0.114);
-                    color = Color.FromArgb(grey, grey, grey);
                     // Non-white pixels are also rewritten in the passed bitmap as their grey level,
                     // so the caller's image is changed.
-                    bm.SetPixel(j, i, color);
-                    num2++;
-                    double y = pixel.G * 0.587;
-                    double x = pixel.R * 0.2989 + y;
-                    numArray[num2] = (byte)(pixel.B * 0.114 + x);
+                    bm.SetPixel(j, i, Color.FromArgb(grey, grey, grey));
+                    index++;
+                    greyImage[index] = (byte)grey;
                 }
             }
         }
-        return numArray;
+        return greyImage;
     }
 
     public float pearson(ArrayList X, ArrayList Y)
     {
-        int num2 = Lib.min(X.Count, Y.Count);
-        float num5 = 0f;
-        float num6 = 0f;
-        float num7 = 0f;
-        float num8 = 0f;
-        float num9 = 0f;
-        int num3 = num2 - 1;
-        for (int i = 0; i <= num3; i++)
+        int count = Lib.min(X.Count, Y.Count);
+        float sumX = 0f;
+        float sumXX = 0f;
+        float sumY = 0f;
+        float sumYY = 0f;
+        float sumXY = 0f;
+        for (int i = 0; i < count; i++)
         {
-            float num10;
-            float num11;
+            float x;
+            float y;
             if (i < X.Count)
             {
-                num10 = (int) X[i];
+                x = (int) X[i];
             }
             else
             {
-                num10 = 0f;
+                x = 0f;
             }
             if (i < Y.Count)
             {
-                num11 = (int) Y[i];
+                y = (int) Y[i];
             }
             else
             {
-                num11 = 0f;
+                y = 0f;
             }
-            num5 = (float)((double)num10 + num5);
-            num6 = (float)((double)num10 * num10 + num6);
-            num7 = (float)((double)num11 + num7);
-            double num12 = (double)num11 * num10;
-            num8 = (float)(num8 + (double)num11 * num11);
-            num9 = (float)(num9 + num12);
+            sumX = (float)((double)x + sumX);
+            sumXX = (float)((double)x * x + sumXX);
+            sumY = (float)((double)y + sumY);
+            sumYY = (float)(sumYY + (double)y * y);
+            sumXY = (float)(sumXY + (double)y * x);
         }
-        float num13 = num2;
-        float num4 = (float)((double)num7 / num13);
-        float num14 = (float)((double)num5 / num13);
-        float num15 = (float)Math.Sqrt((float)((double)num6 / num13 - (double)num14 * num14));
-        float num16 = (float)Math.Sqrt((float)((double)num8 / num13 - (double)num4 * num4));
+        float n = count;
+        float meanY = (float)((double)sumY / n);
+        float meanX = (float)((double)sumX / n);
+        float stdX = (float)Math.Sqrt((float)((double)sumXX / n - (double)meanX * meanX));
+        float stdY = (float)Math.Sqrt((float)((double)sumYY / n - (double)meanY * meanY));
         // An empty or constant profile makes the denominator zero, so the result is not finite.
-        return (float)((float)((double)num9 / num13 - (double)num4 * num14) / ((double)num16 * num15));
+        return (float)((float)((double)sumXY / n - (double)meanY * meanX) / ((double)stdY * stdX));
     }
 
     public ArrayList getProjection(string type, int dim1, int dim2, Bitmap bm)
@@ -98,7 +92,7 @@ public class ImageProcessing
         for (int i = 1; i < dim1 - 1; i++)
         {
             Color color;
-            int num4 = 0;
+            int count = 0;
             for (int j = 1; j < dim2 - 1; j++)
             {
                 // "hor" counts per row. Any other string counts per column.
@@ -112,10 +106,10 @@ public class ImageProcessing
                 }
                 if (color.R != 0xff || color.G != 0xff || color.B != 0xff)
                 {
-                    num4++;
+                    count++;
                 }
             }
-            list.Add(num4);
+            list.Add(count);
         }
         return list;
     }
@@ -161,19 +155,19 @@ public class ImageProcessing
         ArrayList Y = this.projCrop(compProj);
         // X and Y are the same lists as userProj and compProj, so the clears must come after this
         // call.
-        double num = (double) this.pearson(X, Y) * 100.0;
+        double correlation = this.pearson(X, Y) * 100.0;
         userProj.Clear();
         compProj.Clear();
         // Truncates toward zero, so 0.873 gives 87. Negative correlation is clamped to 0.
-        int num3 = (int) num;
-        if (num3 < 0)
+        int percent = (int) correlation;
+        if (percent < 0)
         {
             return 0;
         }
-        if (num3 > 100)
+        if (percent > 100)
         {
             return 100;
         }
-        return num3;
+        return percent;
     }
 }
