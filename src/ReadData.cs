@@ -12,13 +12,13 @@ public class ReadData
     public int minX, minY, maxX, maxY;
     //*************************************************
     // Reads Objects' points into arrays List
-    public bool readObjectPointsFromFile(int ThinOrThickBrush_width, int ThinOrThickBrush_height, int picBoxWidth, int picBoxHeight, PictureBox picBox, ArrayList fileName, ArrayList connTypes)
+    public bool readObjectPointsFromFile(int ThinOrThickBrush_width, int ThinOrThickBrush_height, int picBoxWidth, int picBoxHeight, PictureBox picBox, ArrayList fileNames, ArrayList connTypes)
     {
-        int n = 0, curDivNum, curNumOff, curDivNumOff, minDiff, maxDiff;
-        int theSmallestInCheck, theSmallestInConn, theSmallestInSpaces;
+        int n = 0, shiftStart, pieceStart, baseLinePercent, pieceMinX, pieceMaxX;
+        int pieceMaxY, pieceMinY, groupStart;
         int baseLine, oldBaseLine, anchor = 0;
         int tempY, tempX, Xshift, Yshift;
-        string s, tmp2 = null, tmp3 = null, tmp = null, tmp4 = null;
+        string s;
         char[] separator = " ,:".ToCharArray();
         StreamReader sr = null;
 
@@ -27,17 +27,17 @@ public class ReadData
         Xs = new ArrayList();
         Ys = new ArrayList();
         n = -1;
-        curDivNumOff = 0;
-        baseLine = oldBaseLine = theSmallestInSpaces = 0;
+        baseLinePercent = 0;
+        baseLine = oldBaseLine = groupStart = 0;
         bool pushStart = false;
-        int oldNum = -1;
-        int oldDivNum = -1;
+        int mainPartEnd = -1;
+        int prevMainPartEnd = -1;
 
         try
         {
-            for (int j = 0; j < fileName.Count; j++)
+            for (int j = 0; j < fileNames.Count; j++)
             {
-                string actualFileName = (string)fileName[j];
+                string actualFileName = (string)fileNames[j];
                 //ReadPoints
                 if (!actualFileName.Equals("Space"))
                 {
@@ -46,21 +46,20 @@ public class ReadData
 
                     // n is the index of the last point added, so the first point of this file will
                     // be n + 1.
-                    curNumOff = n + 1;
-                    curDivNum = curNumOff;
+                    pieceStart = n + 1;
+                    shiftStart = pieceStart;
                     // Where this piece's points begin in the lists depends on whether the last
                     // file had a "line:" entry.
-                    int curDiv = pushStart ? curNumOff : theSmallestInSpaces;
-                    theSmallestInSpaces = curDiv;
+                    groupStart = pushStart ? pieceStart : groupStart;
 
-                    int index = -1;
-                    int divIndex = -1;
+                    int joinIndex = -1;
+                    int minXIndex = -1;
                     // 1500 serves as the starting minimum, so the code expects coordinates below
                     // that value.
-                    minDiff = 1500;
-                    maxDiff = 0;
-                    theSmallestInConn = 1500;
-                    theSmallestInCheck = 0;
+                    pieceMinX = 1500;
+                    pieceMaxX = 0;
+                    pieceMinY = 1500;
+                    pieceMaxY = 0;
                     int spacesCount = 0;
                     pushStart = false;
                     do
@@ -73,55 +72,51 @@ public class ReadData
                         {
                             pushStart = true;
 
-                            tmp2 = s.Split(separator)[1];
-                            curDivNumOff = atoi(tmp2);
+                            baseLinePercent = atoi(s.Split(separator)[1]);
                             continue;
                         }
 
                         if (s.Contains("space:"))
                         {
-                            tmp3 = s.Split(separator)[1];
-                            spacesCount = atoi(tmp3);
+                            spacesCount = atoi(s.Split(separator)[1]);
                             // A piece that follows a "Space" entry gets 50 more pixels of gap.
-                            if (j - 1 >= 0 && ((string)fileName[j-1]).Contains("Space"))
+                            if (j - 1 >= 0 && ((string)fileNames[j-1]).Contains("Space"))
                                 spacesCount += 50;
                             continue;
                         }
                         if (s.Contains("end_main_part"))
                         {
-                            oldDivNum = oldNum;
-                            oldNum = n;
+                            prevMainPartEnd = mainPartEnd;
+                            mainPartEnd = n;
                             continue;
                         }
 
                         // Split it (x,y) and add x as Xs and y as Ys
-                        tmp = s.Split(separator)[0];// 0 is x ; 1 is y
-                        tmp4 = s.Split(separator)[1];
-                        tempX = atoi(tmp);
-                        tempY = atoi(tmp4);
+                        tempX = atoi(s.Split(separator)[0]);// 0 is x ; 1 is y
+                        tempY = atoi(s.Split(separator)[1]);
 
                         // A point line needs at least two numbers split by space, comma or colon.
                         // Other lines are caught above and do not become points.
                         n++;
                         Xs.Add(tempX);
                         Ys.Add(tempY);
-                        if ((int)Xs[n] > maxDiff)
+                        if ((int)Xs[n] > pieceMaxX)
                         {
-                            maxDiff = (int)Xs[n];
-                            index = n;
+                            pieceMaxX = (int)Xs[n];
+                            joinIndex = n;
                         }
-                        if ((int)Xs[n] < minDiff)
+                        if ((int)Xs[n] < pieceMinX)
                         {
-                            minDiff = (int)Xs[n];
-                            divIndex = n;
+                            pieceMinX = (int)Xs[n];
+                            minXIndex = n;
                         }
-                        if ((int)Ys[n] > theSmallestInCheck)
+                        if ((int)Ys[n] > pieceMaxY)
                         {
-                            theSmallestInCheck = (int)Ys[n];
+                            pieceMaxY = (int)Ys[n];
                         }
-                        if ((int)Ys[n] < theSmallestInConn)
+                        if ((int)Ys[n] < pieceMinY)
                         {
-                            theSmallestInConn = (int)Ys[n];
+                            pieceMinY = (int)Ys[n];
                         }
                     } while (sr.Peek() != -1); // Ends when we get to the last line in the file
 
@@ -142,7 +137,7 @@ public class ReadData
                                 ||
                                 connTypes[prevIndex] == (object)Lib.LEFT_SEQUENTIAL_LINK)
                             {
-                                anchor = oldDivNum;
+                                anchor = prevMainPartEnd;
                             }
                             // When the current piece links on its right, it joins at its own first
                             // point rather than at its rightmost one.
@@ -150,47 +145,47 @@ public class ReadData
                                 ||
                                 connTypes[j] == (object)Lib.RIGHT_SEQUENTIAL_LINK)
                             {
-                                index = curDivNum;
+                                joinIndex = shiftStart;
                             }
                         }
-                        // The shift moves the new piece so its point at index lands on the
+                        // The shift moves the new piece so its point at joinIndex lands on the
                         // previous piece's point at anchor, minus spacesCount pixels of gap. With
-                        // anchor x 400, index x 520 and a gap of 30, every point of the new piece
-                        // moves by -150.
-                        Xshift = (int)Xs[anchor] - spacesCount - (int)Xs[index];
+                        // anchor x 400, joinIndex x 520 and a gap of 30, every point of the new
+                        // piece moves by -150.
+                        Xshift = (int)Xs[anchor] - spacesCount - (int)Xs[joinIndex];
                         if (connTypes[j] == (object)Lib.RIGHT_SEQUENTIAL_LINK || connTypes[j] == (object)Lib.RIGHT_DEFAULT_LINK)
                         {
-                            Yshift = (int)Ys[anchor] - (int)Ys[index];
-                            for (int m = curDivNum; m < Xs.Count; m++)
+                            Yshift = (int)Ys[anchor] - (int)Ys[joinIndex];
+                            for (int m = shiftStart; m < Xs.Count; m++)
                             {
                                 Xs[m] = (int)Xs[m] + Xshift;
                                 Ys[m] = (int)Ys[m] + Yshift;
                             }
-                            // The baseline lies curDivNumOff percent of the piece's height up from
-                            // its lowest y. With y from 100 to 300 and a line value of 25, it is
-                            // 0.75 * 200 + 100 = 250 before the vertical shift.
-                            baseLine = (int)((1 - curDivNumOff / 100.0) * (theSmallestInCheck - theSmallestInConn) + (theSmallestInConn + Yshift));
+                            // The baseline lies baseLinePercent percent of the piece's height up
+                            // from its lowest y. With y from 100 to 300 and a line value of 25, it
+                            // is 0.75 * 200 + 100 = 250 before the vertical shift.
+                            baseLine = (int)((1 - baseLinePercent / 100.0) * (pieceMaxY - pieceMinY) + (pieceMinY + Yshift));
                             // Yshift becomes the gap from the previous piece's baseline. Adding it
                             // back gives baseLine the old value again, so the baseline carries
                             // over from piece to piece.
                             Yshift = oldBaseLine - baseLine;
-                            // curDivNum now holds the value kept in theSmallestInSpaces, so the
-                            // loop below can also move points that were read before this piece.
-                            curDivNum = theSmallestInSpaces;
+                            // shiftStart now holds the value kept in groupStart, so the loop below
+                            // can also move points that were read before this piece.
+                            shiftStart = groupStart;
                             baseLine = Yshift + baseLine;
                         }
                         else
                         {
                             if (connTypes[j] == (object)Lib.No_LINK)
                             {
-                                baseLine = (int)((1 - curDivNumOff / 100.0) * (theSmallestInCheck - theSmallestInConn) + theSmallestInConn);
+                                baseLine = (int)((1 - baseLinePercent / 100.0) * (pieceMaxY - pieceMinY) + pieceMinY);
                                 Yshift = oldBaseLine - baseLine;
                                 baseLine = Yshift + baseLine;
                             }
                             else
-                                Yshift = (int)Ys[anchor] - (int)Ys[index];
+                                Yshift = (int)Ys[anchor] - (int)Ys[joinIndex];
                         }
-                        for (int m = curDivNum; m < Xs.Count; m++)
+                        for (int m = shiftStart; m < Xs.Count; m++)
                         {
                             // Right links were already moved in x in the loop above, so only their
                             // y is shifted again here.
@@ -201,14 +196,14 @@ public class ReadData
                     }
                     else
                     {
-                        oldDivNum = oldNum;
+                        prevMainPartEnd = mainPartEnd;
                         if (connTypes[j] == (object)Lib.No_LINK)
-                            baseLine = (int)((1 - curDivNumOff / 100.0) * (theSmallestInCheck - theSmallestInConn) + theSmallestInConn);
+                            baseLine = (int)((1 - baseLinePercent / 100.0) * (pieceMaxY - pieceMinY) + pieceMinY);
                     }
 
                     // The next piece joins at the leftmost point of this one unless its link type
                     // picks another point.
-                    anchor = divIndex;
+                    anchor = minXIndex;
                     oldBaseLine = baseLine;
                 }
             }
@@ -315,11 +310,11 @@ public class ReadData
                 {
                     s = sr.ReadLine();
                     fileName = s.Split(separator)[1];
-                    var remove = s.Split(separator)[2];
+                    var objectToBeDrawn = s.Split(separator)[2];
                     if (!FileNames.Contains(fileName))
                     {
                         FileNames.Add(fileName);
-                        objectsToBeDrawn.Add(remove);
+                        objectsToBeDrawn.Add(objectToBeDrawn);
                         sw.Write(fileName + ",");
                     }
                 }
@@ -404,10 +399,10 @@ public class ReadData
     //----------------------------------------------------------------
     public static ArrayList getExamplesFromFile([In, Out] ref ListBox checkList, int selectedGroupNumber, string fileName, [In, Out] ref ArrayList filesNames)
     {
-        String s, fName, remove;
+        String s, fName, word;
         StreamReader sr = null;
         ListBox.ObjectCollection items = checkList.Items;
-        ArrayList removeAt = new ArrayList();
+        ArrayList words = new ArrayList();
         char[] separator = ":".ToCharArray();
         try
         {
@@ -421,8 +416,8 @@ public class ReadData
                 {
                     fName = s.Split(separator)[1];// file name without extreme
                     filesNames.Add(fName);
-                    remove = s.Split(separator)[2];
-                    removeAt.Add(remove);
+                    word = s.Split(separator)[2];
+                    words.Add(word);
                     s = s.Split(separator)[3];
                     items.Add(s);
 
@@ -451,7 +446,7 @@ public class ReadData
                 sr.Close();
         }
 
-        return removeAt;
+        return words;
     }
     // Adds fonts names to fonts combobox
     public static ArrayList getAvailableFonts([In, Out] ref ComboBox fontComboBox, string fileName)
@@ -504,7 +499,7 @@ public class ReadData
     //----------------------------------------------------------------
     public static ArrayList getSentencesFromFile([In, Out] ref ComboBox sentencesComboBox, string fileName)
     {
-        String s, namesIndex, sentences;
+        String s, imageName, sentence;
         StreamReader sr = null;
         ArrayList objectsNames = new ArrayList();
         ComboBox.ObjectCollection items = sentencesComboBox.Items;
@@ -516,10 +511,10 @@ public class ReadData
             do
             {
                 s = sr.ReadLine();
-                namesIndex = s.Split(separator)[1];
-                objectsNames.Add(namesIndex);
-                sentences = s.Split(separator)[2];
-                items.Add(sentences);
+                imageName = s.Split(separator)[1];
+                objectsNames.Add(imageName);
+                sentence = s.Split(separator)[2];
+                items.Add(sentence);
             }
             while (sr.Peek() != -1);
 
