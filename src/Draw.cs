@@ -64,7 +64,7 @@ public class Draw
     public bool init(string ThinOrThick, string letterInComboBox, PictureBox picBox,
             int picBoxWidth, int picBoxHeight)
     {
-        ArrayList nosOfPoints = null, filesPath = null;
+        ArrayList connTypes = null, filesPath = null;
         string extention = "";
 
         int brushWidth, brushHeight;
@@ -81,18 +81,18 @@ public class Draw
             brushWidth = LINE_BRUSH_WIDTH;
             brushHeight = LINE_BRUSH_HEIGHT;
         }
-        // Empty text leaves filesPath and nosOfPoints null and passes them on as null.
+        // Empty text leaves filesPath and connTypes null and passes them on as null.
         if (letterInComboBox.Length == 1)
         {
             string letter = Lib.getLetter(letterInComboBox);
-            nosOfPoints = new ArrayList();
-            nosOfPoints.Add(Lib.No_LINK);
+            connTypes = new ArrayList();
+            connTypes.Add(Lib.No_LINK);
             filesPath = new ArrayList();
             filesPath.Add(FONT_FOLDER_PATH + LETTERS_POINTS_PATH + letter + extention + ".txt");
         }
         else if (letterInComboBox.Length > 1)
         {
-            filesPath = Lib.getFilesNames(letterInComboBox, extention, out nosOfPoints);
+            filesPath = Lib.getFilesNames(letterInComboBox, extention, out connTypes);
         }
 
         // The previous ReadData is dropped on every call, so Xs, Ys and the min/max fields always
@@ -101,7 +101,7 @@ public class Draw
             ((System.IDisposable)readDataObj).Dispose();
         readDataObj = new ReadData();
         if (readDataObj.readObjectPointsFromFile(brushWidth, brushHeight,
-            picBoxWidth, picBoxHeight, picBox, filesPath, nosOfPoints) == true)
+            picBoxWidth, picBoxHeight, picBox, filesPath, connTypes) == true)
         {
             return true;
         }
@@ -185,7 +185,7 @@ public class Draw
     {
         Pen CustomPen = new Pen(col);
 
-        CustomPen.Width = (float)(PenWidth * PenScale);
+        CustomPen.Width = PenWidth * PenScale;
         CustomPen.DashCap = System.Drawing.Drawing2D.DashCap.Round;
 
         BrushWidth = (int)(BrushWidth * Scale);
@@ -234,15 +234,13 @@ public class Draw
             {
                 if (brushImagePath.Equals(FONT_FOLDER_PATH + RED_LINE_BRUSH_PATH))
                 {
-                    Color col = System.Drawing.Color.Black;
-                    drawBrush(brushImagePath, col, LINE_BRUSH_PEN_WIDTH, LINE_BRUSH_WIDTH, LINE_BRUSH_HEIGHT, mouseX, mouseY,
+                    drawBrush(brushImagePath, Color.Black, LINE_BRUSH_PEN_WIDTH, LINE_BRUSH_WIDTH, LINE_BRUSH_HEIGHT, mouseX, mouseY,
                         g, Scale, PenScale);
                 }
                 else
                 {
-                    Color col = System.Drawing.Color.Black;
                     // The point brush always draws at pen scale 1, whatever PenScale is passed.
-                    drawBrush(brushImagePath, col, POINT_BRUSH_PEN_WIDTH, POINT_BRUSH_RADIUS, POINT_BRUSH_RADIUS, mouseX, mouseY, g, Scale, 1);
+                    drawBrush(brushImagePath, Color.Black, POINT_BRUSH_PEN_WIDTH, POINT_BRUSH_RADIUS, POINT_BRUSH_RADIUS, mouseX, mouseY, g, Scale, 1);
                 }
             }
         }
@@ -388,8 +386,7 @@ public class Draw
             if (g != null)
             {
                 g.Clear(Color.White);
-                if (g != null && g is System.IDisposable)
-                    ((System.IDisposable)g).Dispose();
+                g.Dispose();
             }
             if (picBox2BufferedPoints != null)
             {
@@ -447,36 +444,36 @@ public class Draw
                 brushHeight = LINE_BRUSH_HEIGHT * 2;
             }
 
-            int imgMinusMinXVal = picBoxWidth - readDataObj.maxX;
-            int imgMinusMinYVal = picBoxHeight - readDataObj.maxY;
-            int imageX = (readDataObj.minX + imgMinusMinXVal) / 2;
-            int imageY = (readDataObj.minY + imgMinusMinYVal) / 2;
+            int roomX = picBoxWidth - readDataObj.maxX;
+            int roomY = picBoxHeight - readDataObj.maxY;
+            int imageX = (readDataObj.minX + roomX) / 2;
+            int imageY = (readDataObj.minY + roomY) / 2;
             // When the point extent exceeds the default area, the offset falls back to one brush
             // size (double the brush dimensions) instead of going negative.
             if (imageX < 0)
                 imageX = brushWidth;
             if (imageY < 0)
                 imageY = brushHeight;
-            int pntMinusImgVal = imageX - readDataObj.minX + 1;
-            int pntMinusImgVal2 = imageY - readDataObj.minY + 1;
+            int shiftX = imageX - readDataObj.minX + 1;
+            int shiftY = imageY - readDataObj.minY + 1;
 
 
 
             // The first point is shifted into the centred frame and padded by one line brush plus
             // 2. This matches the centring of x1 and y1 below, which uses twice the brush size
             // plus 4.
-            int pointX = (int)readDataObj.Xs[0] - pntMinusImgVal - readDataObj.minX + LINE_BRUSH_WIDTH + 2;
-            int pointY = (int)readDataObj.Ys[0] - pntMinusImgVal2 - readDataObj.minY + LINE_BRUSH_HEIGHT + 2;
+            int pointX = (int)readDataObj.Xs[0] - shiftX - readDataObj.minX + LINE_BRUSH_WIDTH + 2;
+            int pointY = (int)readDataObj.Ys[0] - shiftY - readDataObj.minY + LINE_BRUSH_HEIGHT + 2;
 
-            int iWidthMinusDiff = (int)(pointX * Scale);
-            int iHeightMinusDiff = (int)(pointY * Scale);
+            int scaledX = (int)(pointX * Scale);
+            int scaledY = (int)(pointY * Scale);
 
 
             int x1 = (int)((picBox.Size.Width - (readDataObj.maxX + (LINE_BRUSH_WIDTH * 2 + 4 - readDataObj.minX)) * Scale) * 0.5);
             int y1 = (int)((picBox.Size.Height - (readDataObj.maxY + (LINE_BRUSH_HEIGHT * 2 + 4 - readDataObj.minY)) * Scale) * 0.5);
 
-            x = x1 + iWidthMinusDiff;
-            y = y1 + iHeightMinusDiff;
+            x = x1 + scaledX;
+            y = y1 + scaledY;
 
             drawPoint(x, y, g, FONT_FOLDER_PATH + CURSOR_PATH, Scale, 1);
         }
@@ -575,25 +572,23 @@ public class Draw
             picBox.DrawToBitmap(bmpImg, marging);
             // The crop origin is half of the leftover width after the extent and the brush
             // margins, clamped at 0.
-            int marginX2 = picBoxWidth - (LINE_BRUSH_WIDTH * 2 * 2) - readDataObj.maxX;
-            int marginX3 = (readDataObj.minX + marginX2) / 2;
+            int roomX = picBoxWidth - (LINE_BRUSH_WIDTH * 2 * 2) - readDataObj.maxX;
 
-            int marginY2 = picBoxHeight - (LINE_BRUSH_HEIGHT * 2 * 2) - readDataObj.maxY;
-            int marginY3 = (readDataObj.minY + marginY2) / 2;
-            x = marginX3;
-            y = marginY3;
+            int roomY = picBoxHeight - (LINE_BRUSH_HEIGHT * 2 * 2) - readDataObj.maxY;
+            x = (readDataObj.minX + roomX) / 2;
+            y = (readDataObj.minY + roomY) / 2;
             x = (x > 0) ? x : 0;
             y = (y > 0) ? y : 0;
 
             // The crop width is maxX plus two brush widths minus the origin. Clone throws when
             // this goes past the canvas, and the catch then shows the error message.
-            Rectangle mygh = new System.Drawing.Rectangle(x, y, (LINE_BRUSH_WIDTH * 2) - x + readDataObj.maxX, (LINE_BRUSH_HEIGHT * 2) - y + readDataObj.maxY);
+            Rectangle cropArea = new System.Drawing.Rectangle(x, y, (LINE_BRUSH_WIDTH * 2) - x + readDataObj.maxX, (LINE_BRUSH_HEIGHT * 2) - y + readDataObj.maxY);
 
 
             System.Drawing.Imaging.PixelFormat format = bmpImg.PixelFormat;
             try
             {
-                result = bmpImg.Clone(mygh, format);
+                result = bmpImg.Clone(cropArea, format);
 
                 // blank.jpg is loaded first so the picture box releases its hold on the bitmaps
                 // before temp.gif is overwritten.
@@ -634,9 +629,9 @@ public class Draw
 
 
                 if (result != null)
-                    ((System.IDisposable)result).Dispose();
+                    result.Dispose();
                 if (bmpImg != null)
-                    ((System.IDisposable)bmpImg).Dispose();
+                    bmpImg.Dispose();
 
             }
             catch (System.Exception)
@@ -727,7 +722,7 @@ public class Draw
                         result = bmpImg.Clone(marging, format);
                         result.Save(path + fileName + ".gif");
                         if (result != null)
-                            ((System.IDisposable)result).Dispose();
+                            result.Dispose();
                     }
                     catch (System.Exception)
                     {
@@ -741,7 +736,7 @@ public class Draw
 
 
                     if (bmpImg != null)
-                        ((System.IDisposable)bmpImg).Dispose();
+                        bmpImg.Dispose();
 
                     if (picBox2BufferedPoints != null && picBox2BufferedPoints is System.IDisposable)
                         ((System.IDisposable)picBox2BufferedPoints).Dispose();
