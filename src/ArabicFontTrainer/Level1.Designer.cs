@@ -755,8 +755,7 @@ namespace ArabicFontTrainer
 
 			picBoxToolTip = new ToolTip();
 
-			decimal myAcc = accuracyNumericUpDown.Value;
-			AccVal = myAcc;
+			AccVal = accuracyNumericUpDown.Value;
 
 			// to calculate the accuracy percentage...
 			missCntr = 0;
@@ -777,9 +776,7 @@ namespace ArabicFontTrainer
 
 		private void pictureBox1_MouseMove(object sender, MouseEventArgs e)
 		{
-			decimal tmpVal = accuracyNumericUpDown.Value;
-			
-			if (AccVal != tmpVal)
+			if (AccVal != accuracyNumericUpDown.Value)
 			{
 				accuracyNumericUpDown_ValueChanged(sender, e);
 			}
@@ -824,11 +821,8 @@ namespace ArabicFontTrainer
 						picBoxToolTip.RemoveAll();
 						if (userScorePercent >= 100)
 						{/// if the user draws the object with the specified accuracy...
-							decimal tmpAcc = accuracyNumericUpDown.Value;
-							decimal tmpScore = accuracyNumericUpDown.Value;
-
-							MessageBox.Show(" لقد أتممت الرسم بنجاح... وذلك بدقة مقدارها %" + tmpAcc + " \n " +
-									"You accomplished yuor drawing successfully with an accuracy of " + tmpScore + "%",
+							MessageBox.Show(" لقد أتممت الرسم بنجاح... وذلك بدقة مقدارها %" + accuracyNumericUpDown.Value + " \n " +
+									"You accomplished yuor drawing successfully with an accuracy of " + accuracyNumericUpDown.Value + "%",
 									"!Result - النتيجة",
 									MessageBoxButtons.OK,
 									MessageBoxIcon.Asterisk,
@@ -957,11 +951,9 @@ namespace ArabicFontTrainer
 
 			drawObj1.init(ThinOrThick, objToBeDrawn, pictureBox1, Draw.picBoxWidth1, Draw.picBoxHeight1);
 
-			decimal tmpAcc = accuracyNumericUpDown.Value;
-			AccVal = tmpAcc;
+			AccVal = accuracyNumericUpDown.Value;
 
-			decimal tmpErr = accuracyNumericUpDown.Value;
-			float error = 100 - (int)tmpErr;
+			float error = 100 - (int)accuracyNumericUpDown.Value;
 			Xerror = error;
 			Yerror = error;
 
@@ -1046,9 +1038,8 @@ namespace ArabicFontTrainer
 			{
 				if (myTimer == null || myTimer.Enabled == false)
 				{
-					decimal speed = speedNumericUpDown.Value;
 					drawObj2.OnDemoBtnClick(objToBeDrawn, pictureBox2, ThinOrThick, myBrushImagePath,
-						(int)speed, drawObj2.picBox2BufferedPoints, true, Draw.picBoxWidth1, Draw.picBoxHeight1);
+						(int)speedNumericUpDown.Value, drawObj2.picBox2BufferedPoints, true, Draw.picBoxWidth1, Draw.picBoxHeight1);
 					myTimer = drawObj2.myTimer;
 				}
 			}
@@ -1081,8 +1072,7 @@ namespace ArabicFontTrainer
 			if (drawObj1 == null)
 				return;
 			//for the cursor point before recognition starting
-			ReadData tmpPtr = drawObj1.readDataObj;
-			if (tmpPtr != null && tmpPtr.Xs.Count > 0 && startDrawBtnClicked == true)
+			if (drawObj1.readDataObj != null && drawObj1.readDataObj.Xs.Count > 0 && startDrawBtnClicked == true)
 			{
 				Draw.drawPoint((int)drawObj1.readDataObj.Xs[0], (int)drawObj1.readDataObj.Ys[0], e.Graphics,
 					Draw.FONT_FOLDER_PATH + Draw.CURSOR_PATH, 1.0f, Level1.TrainScale);
@@ -1146,8 +1136,7 @@ namespace ArabicFontTrainer
 				return;
 			e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
 			drawObj2.drawObject(drawObj2.picBox2BufferedPoints, userBrushImagePath, e.Graphics, 1.0f);
-			ReadData tmpPtr = drawObj2.readDataObj;
-			if (tmpPtr != null && tmpPtr.Xs.Count > 0 && drawObj2.picBox2BufferedPoints != null)
+			if (drawObj2.readDataObj != null && drawObj2.readDataObj.Xs.Count > 0 && drawObj2.picBox2BufferedPoints != null)
 			{
 				Draw.drawPoint((int)drawObj2.readDataObj.Xs[0], (int)drawObj2.readDataObj.Ys[0], e.Graphics,
 					Draw.FONT_FOLDER_PATH + Draw.CURSOR_PATH, 1.0f, 1.0f);
@@ -1223,12 +1212,9 @@ namespace ArabicFontTrainer
 					userScorePercent = 100;
 				}
 
-				decimal tmpScore = accuracyNumericUpDown.Value;
-				decimal tmpAcc = accuracyNumericUpDown.Value;
-
-				MessageBox.Show(" لقد أتممت رسم المطلوب بنسبة %" + userScorePercent + " وذلك بدقة مقدارها %" + tmpScore +
+				MessageBox.Show(" لقد أتممت رسم المطلوب بنسبة %" + userScorePercent + " وذلك بدقة مقدارها %" + accuracyNumericUpDown.Value +
 						"\n " +
-						"You accomplished drawing " + userScorePercent + "% of the drawing with an accuray of " + tmpAcc + "%",
+						"You accomplished drawing " + userScorePercent + "% of the drawing with an accuray of " + accuracyNumericUpDown.Value + "%",
 						"Result till this Moment - النتيجة حتى الآن",
 						MessageBoxButtons.OK,
 						MessageBoxIcon.Asterisk,
