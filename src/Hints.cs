@@ -14,7 +14,7 @@ public class Hints
     /// </summary>
     public static void showRecToRedAccToolTip(ToolTip picBoxToolTip, PictureBox picBox, int missCntr, int hitMissCntr)
     {
-        if (missCntr > 10 && (((float)missCntr / (float)hitMissCntr) * 100) > 90)
+        if (missCntr > 10 && (((float)missCntr / hitMissCntr) * 100) > 90)
         {
             picBoxToolTip.AutoPopDelay = 5000;
             picBoxToolTip.ShowAlways = false;

@@ -1546,13 +1546,11 @@ public class Lib
                             break;
 
                         case Letter.haa:
-                            String haa = "haa";
-                            letterName = lib.baa_taa_thaa_noon_yaa_haa(objectToBeDrawn, i, out connType, haa);
+                            letterName = lib.baa_taa_thaa_noon_yaa_haa(objectToBeDrawn, i, out connType, "haa");
                             break;
 
                         case Letter.waw:
-                            String waw = "waw";
-                            letterName = lib.dal_thal(objectToBeDrawn, i, out connType, waw);
+                            letterName = lib.dal_thal(objectToBeDrawn, i, out connType, "waw");
                             break;
 
                         case Letter.alef_maqsora:
