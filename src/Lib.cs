@@ -316,7 +316,16 @@ public class Lib
                                 {
                                     // A haa in the middle after a baa-type letter is drawn through
                                     // a ligature. Which haa shape is used depends on whether that
-                                    // baa-type letter itself started the group.
+                                    // baa-type letter itself started the group. Before a break it
+                                    // is final and takes the end form.
+                                    switch (objectToBeDrawn[i + 1])
+                                    {
+                                        case Letter.hamza:
+                                        case Letter.space:
+                                        case shadda:
+                                            connType = Lib.RIGHT_SEQUENTIAL_LINK;
+                                            return letterName + "_end";
+                                    }
                                     connType = Lib.LEFT_RIGHT_SEQUENTIAL_LINK;
                                     //start before haa because ligatures
                                     if ((i - 2) >= 0)
@@ -753,9 +762,8 @@ public class Lib
                 case Letter.hamza_ala_nabira:
                 case Letter.alef_maqsora:
                 case Letter.yaa:
-                    // Unlike the other start branches, this branch gives a start form
-                    // LEFT_RIGHT_SEQUENTIAL_LINK.
-                    connType = Lib.LEFT_RIGHT_SEQUENTIAL_LINK;
+                    // A start form links to the letter on its left, as in the other start branches.
+                    connType = Lib.LEFT_SEQUENTIAL_LINK;
                     // A yaa that is final, or followed by a break, selects the before-yaa shape.
                     // Otherwise the plain start is used.
                     if ((i + 2) <= (objectToBeDrawn.Length - 1))

@@ -126,12 +126,13 @@ namespace ArabicFontTrainer.Tests
         }
 
         [Fact]
-        public void ALoneLetterOrOneBeforeASpaceTakesItsIsolatedForm()
+        public void ALoneLetterOrOneBeforeASpaceLinksToNothingOnItsLeft()
         {
             foreach (string letter in new[] { "ب", "ه", "ج", "س", "ك", "ل", "م" })
                 Assert.Equal(new[] { Lib.getLetter(letter) + ":" + Lib.No_LINK }, Forms(letter));
             Assert.Equal("haa:" + Lib.No_LINK, Forms("ه ب")[0]);
             Assert.Equal("meem:" + Lib.No_LINK, Forms("م ب")[0]);
+            Assert.Equal("haa_end:" + Lib.RIGHT_SEQUENTIAL_LINK, Forms("به ب")[1]);
         }
 
         [Fact]
@@ -139,6 +140,7 @@ namespace ArabicFontTrainer.Tests
         {
             Assert.Equal("seen_start:" + Lib.LEFT_SEQUENTIAL_LINK, Forms("سب")[0]);
             Assert.Equal("lam_middle:" + Lib.LEFT_RIGHT_SEQUENTIAL_LINK, Forms("بلب")[1]);
+            Assert.Equal("sad_start_before_yaa:" + Lib.LEFT_SEQUENTIAL_LINK, Forms("صي")[0]);
         }
 
         [Fact]
