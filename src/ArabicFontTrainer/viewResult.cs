@@ -70,7 +70,6 @@ namespace ArabicFontTrainer
 		}
 
 		// clean up any resources being used.
-		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 		protected override void Dispose( bool disposing )
 		{
 			if( disposing )
@@ -79,7 +78,7 @@ namespace ArabicFontTrainer
 				{
 					// If components fails to dispose, base.Dispose still runs through the finally
 					// block.
-					this.ew();
+					this.DisposeComponents();
 				}
 				finally { base.Dispose( true );
 				} 
@@ -91,7 +90,7 @@ namespace ArabicFontTrainer
 
 		}
 	
-		private void ew()
+		private void DisposeComponents()
 		{
 			if( components != null )
 				components.Dispose();
@@ -454,10 +453,9 @@ namespace ArabicFontTrainer
                         sw.WriteLine(line);
                 for (i = 0; i < imagesNames.Count; i++)
                 {
-                    string st = prevlogInPtr.userName + "," + (string)imagesDates[i]
+                    sw.WriteLine(prevlogInPtr.userName + "," + (string)imagesDates[i]
                         + "," + (string)imagesNames[i] + "," + (string)imagesFullPaths[i]
-                        + "," + (string)grades[i] + "," + (string)Notes[i];
-                    sw.WriteLine(st);
+                        + "," + (string)grades[i] + "," + (string)Notes[i]);
                 }
                 sw.Close();
 
@@ -544,9 +542,6 @@ namespace ArabicFontTrainer
 			string imageName;
 			string uName;
 			string date;
-			string grade;
-			string note;
-            CheckedListBox.ObjectCollection arr = imagesNamesCheckedListBox.Items;
 			ArrayList imagesNames = new ArrayList();
 			StreamReader sr = null;
             imagesFullPaths = new ArrayList();
@@ -579,12 +574,10 @@ namespace ArabicFontTrainer
                                 uName = imageName;
                             else
                                 uName = imagePath;
-                            arr.Add(uName + ", أنشئ بتاريخ: " + date);
+                            imagesNamesCheckedListBox.Items.Add(uName + ", أنشئ بتاريخ: " + date);
 
-                            grade = data.Split(seps)[4];
-                            grades.Add(grade);
-                            note = data.Split(seps)[5];
-                            Notes.Add(note);
+                            grades.Add(data.Split(seps)[4]);
+                            Notes.Add(data.Split(seps)[5]);
 					}
 				}
 				sr.Close();
@@ -722,9 +715,8 @@ namespace ArabicFontTrainer
                             else
                             {
                                 File.Delete(pathName);
-                                string pathName2 = resultFilePath + (string)imagesNames[i];
-                                File.Delete(pathName2);
-                                pathName = pathName2;
+                                pathName = resultFilePath + (string)imagesNames[i];
+                                File.Delete(pathName);
                             }   
                         }
                         catch (Exception ex)
@@ -735,7 +727,7 @@ namespace ArabicFontTrainer
                         // pathName now holds resultFilePath plus the image name, the same string
                         // the selection handler passed to Load. That lets it be compared with
                         // ImageLocation.
-                        if (userImPictureBox.ImageLocation.ToString() == pathName)
+                        if (userImPictureBox.ImageLocation == pathName)
                         {
                             if (this.userImPictureBox.Image != null)
                                 this.userImPictureBox.Image.Dispose();
