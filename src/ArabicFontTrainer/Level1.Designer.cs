@@ -109,7 +109,7 @@ namespace ArabicFontTrainer
 				throw;
 			}
 		}
-		#region 
+		#region Windows Form Designer generated code
 		private void DisposeComponents()
 		{
 			if (components != null)
@@ -1238,14 +1238,13 @@ namespace ArabicFontTrainer
 		{
 			if (startRecognition == true && alreadyClicked == false)
 			{
-				DialogResult tmp = MessageBox.Show("إذا أردت تغيير الدقة عليك البدء من جديد، هل تريد المتابعة؟\n " +
+				if (MessageBox.Show("إذا أردت تغيير الدقة عليك البدء من جديد، هل تريد المتابعة؟\n " +
 					"If you would like to cahnge the accuracy, please click on 'Go' button again, would you like to go on?",
 									"!Warning - تنبيه",
 									MessageBoxButtons.YesNo,
 									MessageBoxIcon.Question,
 									MessageBoxDefaultButton.Button1,
-									MessageBoxOptions.RightAlign);
-				if (tmp == DialogResult.No)
+									MessageBoxOptions.RightAlign) == DialogResult.No)
 				{
 					alreadyClicked = true;
 					accuracyNumericUpDown.Value = AccVal;
