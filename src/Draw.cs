@@ -291,7 +291,7 @@ public class Draw
         int y = (int)((picBox.Size.Height - (LINE_BRUSH_HEIGHT * 4 + 8 - minY + maxY) * Scale) * 0.5);
 
 
-        Rectangle myRec = new System.Drawing.Rectangle(x - 1, y - 1, (int)(((LINE_BRUSH_WIDTH << 2) - minX + maxX) * Scale - 1), (int)(((LINE_BRUSH_HEIGHT << 2) - minY + maxY) * Scale - 1));
+        Rectangle myRec = new System.Drawing.Rectangle(x - 1, y - 1, (int)((LINE_BRUSH_WIDTH * 4 - minX + maxX) * Scale - 1), (int)((LINE_BRUSH_HEIGHT * 4 - minY + maxY) * Scale - 1));
         boundaryRect = myRec;
         g.DrawRectangle(myPen, myRec);
         return myRec;
@@ -324,11 +324,10 @@ public class Draw
         computerPointIndex++;
         try
         {
-            int j = computerPointIndex;
-            if (j < readDataObj.Xs.Count)
+            if (computerPointIndex < readDataObj.Xs.Count)
             {
                 drawPoint((int)readDataObj.Xs[computerPointIndex],
-                    (int)readDataObj.Ys[j], g, myBrushImagePath, 1, 1);
+                    (int)readDataObj.Ys[computerPointIndex], g, myBrushImagePath, 1, 1);
                 picBox2BufferedPoints.Add(new BrushPoint((int)readDataObj.Xs[computerPointIndex],
                                                     (int)readDataObj.Ys[computerPointIndex],
                                                     myBrushImagePath));

@@ -11,7 +11,6 @@ using System.Runtime.InteropServices;
 /// </summary>
 public class ImageProcessing
 {
-    // Methods
     public unsafe byte* getGreyScaledImage(Bitmap bm)
     {
         int index = -1;
@@ -122,26 +121,26 @@ public class ImageProcessing
     {
         if (proj.Count > 0)
         {
-            int num = 0;
+            int firstPositive = 0;
             for (int j = 0; j < proj.Count; j++)
             {
                 if ((int) proj[j] > 0)
                 {
-                    num = j;
+                    firstPositive = j;
                     break;
                 }
             }
-            proj.RemoveRange(0, num);
-            int start = proj.Count - 1;
+            proj.RemoveRange(0, firstPositive);
+            int lastPositive = proj.Count - 1;
             for (int k = proj.Count - 1; k >= 0; k--)
             {
                 if ((int) proj[k] > 0)
                 {
-                    start = k;
+                    lastPositive = k;
                     break;
                 }
             }
-            proj.RemoveRange(start + 1, proj.Count - start - 1);
+            proj.RemoveRange(lastPositive + 1, proj.Count - lastPositive - 1);
         }
         return proj;
     }
