@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Text;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
 
@@ -17,7 +16,7 @@ public class ReadData
         int n = 0, shiftStart, pieceStart, baseLinePercent, pieceMinX, pieceMaxX;
         int pieceMaxY, pieceMinY, groupStart;
         int baseLine, oldBaseLine, anchor = 0;
-        int tempY, tempX, Xshift, Yshift;
+        int pointY, pointX, Xshift, Yshift;
         string s;
         char[] separator = " ,:".ToCharArray();
         StreamReader sr = null;
@@ -92,14 +91,14 @@ public class ReadData
                         }
 
                         // Split it (x,y) and add x as Xs and y as Ys
-                        tempX = atoi(s.Split(separator)[0]);// 0 is x ; 1 is y
-                        tempY = atoi(s.Split(separator)[1]);
+                        pointX = atoi(s.Split(separator)[0]);// 0 is x ; 1 is y
+                        pointY = atoi(s.Split(separator)[1]);
 
                         // A point line needs at least two numbers split by space, comma or colon.
                         // Other lines are caught above and do not become points.
                         n++;
-                        Xs.Add(tempX);
-                        Ys.Add(tempY);
+                        Xs.Add(pointX);
+                        Ys.Add(pointY);
                         if ((int)Xs[n] > pieceMaxX)
                         {
                             pieceMaxX = (int)Xs[n];
@@ -265,36 +264,36 @@ public class ReadData
             }
         }
         
-        int objWidth, objHeight, spaceWidth, spaceHeight, tempX, tempY;
+        int objWidth, objHeight, spaceWidth, spaceHeight, shiftX, shiftY;
 
         objWidth = maxX - minX;
         objHeight = maxY - minY;
 
         // In a 400 wide box with a 100 wide shape and a brush width of 5, the margin is (400 - 100
         // - 20) / 2 = 140.
-        spaceWidth = (picBoxWidth - objWidth - (ThinOrThickBrush_width << 2) + 0) / 2;
-        spaceHeight = (picBoxHeight - objHeight - (ThinOrThickBrush_height << 2) + 0) / 2;
+        spaceWidth = (picBoxWidth - objWidth - ThinOrThickBrush_width * 4) / 2;
+        spaceHeight = (picBoxHeight - objHeight - ThinOrThickBrush_height * 4) / 2;
         spaceWidth = spaceWidth >= 0 ? spaceWidth : 0;
         spaceHeight = spaceHeight >= 0 ? spaceHeight : 0;
 
         // After the move, minX lands on twice the brush width plus the margin. Each point also
         // gets one more pixel, but minX and maxX do not.
-        tempX = (ThinOrThickBrush_width << 1) - minX + spaceWidth;
-        minX += tempX;
-        maxX += tempX;
+        shiftX = ThinOrThickBrush_width * 2 - minX + spaceWidth;
+        minX += shiftX;
+        maxX += shiftX;
 
-        tempY = (ThinOrThickBrush_height << 1) - minY + spaceHeight;
-        maxY += tempY;
-        minY += tempY;
+        shiftY = ThinOrThickBrush_height * 2 - minY + spaceHeight;
+        maxY += shiftY;
+        minY += shiftY;
 
         for (int i = 0; i < Xs.Count; i++)
         {
-            Xs[i] = tempX + (int)Xs[i] + 1;
-            Ys[i] = tempY + (int)Ys[i] + 1;
+            Xs[i] = shiftX + (int)Xs[i] + 1;
+            Ys[i] = shiftY + (int)Ys[i] + 1;
         }
     }
     //---------------------------------------------------------------------
-    public static ArrayList getObjectsFileNames(string groupsFileName, [In, Out] ref ArrayList objectsToBeDrawn, string path)
+    public static ArrayList getObjectsFileNames(string groupsFileName, ref ArrayList objectsToBeDrawn, string path)
     {
         String s, fileName;
         StreamReader sr = null;
@@ -397,7 +396,7 @@ public class ReadData
     }
 
     //----------------------------------------------------------------
-    public static ArrayList getExamplesFromFile([In, Out] ref ListBox checkList, int selectedGroupNumber, string fileName, [In, Out] ref ArrayList filesNames)
+    public static ArrayList getExamplesFromFile(ref ListBox checkList, int selectedGroupNumber, string fileName, ref ArrayList filesNames)
     {
         String s, fName, word;
         StreamReader sr = null;
@@ -414,7 +413,7 @@ public class ReadData
                 // A first field that does not start with a number reads as 0.
                 if (atoi(s.Split(separator)[0]) == selectedGroupNumber)
                 {
-                    fName = s.Split(separator)[1];// file name without extreme
+                    fName = s.Split(separator)[1];// file name without extension
                     filesNames.Add(fName);
                     word = s.Split(separator)[2];
                     words.Add(word);
@@ -449,7 +448,7 @@ public class ReadData
         return words;
     }
     // Adds fonts names to fonts combobox
-    public static ArrayList getAvailableFonts([In, Out] ref ComboBox fontComboBox, string fileName)
+    public static ArrayList getAvailableFonts(ref ComboBox fontComboBox, string fileName)
     {
         String s, fName, fArName;
         ComboBox.ObjectCollection items = fontComboBox.Items;
@@ -497,7 +496,7 @@ public class ReadData
     }
 
     //----------------------------------------------------------------
-    public static ArrayList getSentencesFromFile([In, Out] ref ComboBox sentencesComboBox, string fileName)
+    public static ArrayList getSentencesFromFile(ref ComboBox sentencesComboBox, string fileName)
     {
         String s, imageName, sentence;
         StreamReader sr = null;
