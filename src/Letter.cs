@@ -11,7 +11,7 @@ public class Letter
     public const char hamza_ala_nabira = '\u0626';
     public const char alef = '\u0627';
     public const char baa = '\u0628';
-    public const char tah_marboota = '\u0629';
+    public const char taa_marboota = '\u0629';
     public const char taa = '\u062A';
     public const char thaa = '\u062B';
     public const char jeem = '\u062C';

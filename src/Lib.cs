@@ -1332,7 +1332,7 @@ public class Lib
                 return "alef";
             case Letter.baa:
                 return "baa";
-            case Letter.tah_marboota:
+            case Letter.taa_marboota:
                 return "taa_marboota";
             case Letter.taa:
                 return "taa";
@@ -1455,7 +1455,7 @@ public class Lib
                             letterName = lib.baa_taa_thaa_noon_yaa_haa(objectToBeDrawn, i, out connType, "baa");
                             break;
 
-                        case Letter.tah_marboota:
+                        case Letter.taa_marboota:
                             letterName = lib.dal_thal(objectToBeDrawn, i, out connType, "taa_marboota");
                             break;
 
@@ -1636,7 +1636,7 @@ public class Lib
                 case Letter.noon:
                 case Letter.haa:
                 case Letter.waw:
-                case Letter.tah_marboota:
+                case Letter.taa_marboota:
                 case Letter.yaa:
                 // Fathatan is accepted here but has no case in getFilesNames, so it yields an
                 // empty name and draws nothing.
@@ -1648,6 +1648,6 @@ public class Lib
             }
         // An empty string is rejected even though the loop finds nothing wrong, so callers never
         // get an empty file list from valid input.
-        return objectToBeDrawn.Length == 0 ? false : true;
+        return objectToBeDrawn.Length != 0;
     }
 }
